@@ -1,0 +1,25 @@
+using UnityEngine;
+
+public class RopeJarAnimScript : MonoBehaviour
+{
+	public float time = 1f;
+
+	private void Start()
+	{
+		// onComp1 and onComp2 call each other, swinging X between -80 and 80 forever; names must
+		// match the OnComplete strings.
+		iTween.RotateTo(base.transform.gameObject, iTween.Hash("x", -80, "time", this.time, "easeType", "easeInOutQuad", "OnComplete", "onComp1"));
+	}
+
+	private void onComp1()
+	{
+		MonoBehaviour.print("tween COmpleted");
+		iTween.RotateTo(base.transform.gameObject, iTween.Hash("x", 80, "time", this.time, "easeType", "easeInOutQuad", "OnComplete", "onComp2"));
+	}
+
+	private void onComp2()
+	{
+		MonoBehaviour.print("tween COmpleted");
+		iTween.RotateTo(base.transform.gameObject, iTween.Hash("x", -80, "time", this.time, "easeType", "easeInOutQuad", "OnComplete", "onComp1"));
+	}
+}
