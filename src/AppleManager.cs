@@ -12,6 +12,9 @@ public class AppleManager : MonoBehaviour {
 	public GameObject[] apple=new GameObject[index] ;
 	// Use this for initialization
 	void Start () {
+		// The level's apples to shoot, none shot yet; GameController and TargetAimScriptMe read these.
+		PlayerPrefs.SetInt("TotalApplesToBeShoot", apple.Length);
+		PlayerPrefs.SetInt("AppleShooted", 0);
 		
 	}
 

@@ -342,6 +342,15 @@ public class GameController : MonoBehaviour {
 					arrowcount.transform.position = new Vector3(0.13f,0.89f, 0.5f);
 					arrowcount.fontSize = Mathf.CeilToInt(Screen.height * 0.06f);
 		arrowcount.text = totalArrows.ToString();
+		pauseScreenBg = GameObject.Find("pausescreenbg").GetComponent<GUITexture>();
+		closebtn = GameObject.Find("closebtn").GetComponent<GUITexture>();
+		homebtn = GameObject.Find("homebtn").GetComponent<GUITexture>();
+		resetbtn = GameObject.Find("resetbtn").GetComponent<GUITexture>();
+		moregamesbtn = GameObject.Find("moregamesbtn").GetComponent<GUITexture>();
+		blackbg = GameObject.Find("blackbg").GetComponent<GUITexture>();
+		helppopup = GameObject.Find("helppopup").GetComponent<GUITexture>();
+		// The Sound setting: 1 is off.
+		mute = PlayerPrefs.GetInt("Sound") == 1;
 
 
 					arrowNew = GameObject.Find("arroww");
@@ -355,6 +364,7 @@ public class GameController : MonoBehaviour {
   {
     Camera.main.transform.LookAt(mainAim.transform);
 	gamePaused = true;
+	helppopup.enabled = true;
   } else {
 	gamePaused = false;
 	}
@@ -399,6 +409,22 @@ public class GameController : MonoBehaviour {
 
 	void Update ()
 	{
+		// While the pause screen or the level-1 help popup shows, taps go to it.
+		if(pauseScreenBg.enabled)
+		{
+			pauseScreenButtons();
+			return;
+		}
+		if(helppopup.enabled)
+		{
+			if(Input.GetMouseButtonDown(0))
+			{
+				helppopup.enabled = false;
+				helprun = true;
+				gamePaused = false;
+			}
+			return;
+		}
 		// Draws a ray forward from below the nocked arrow, offset down by the per-level
 		// arrowHeight, and records whether it meets anything on applemask. The release code reads
 		// raycastTrue to decide whether this is the finishing shot.
@@ -558,6 +584,10 @@ public class GameController : MonoBehaviour {
 
 	void directionController ()
 	{		
+		if(Input.GetMouseButtonDown(0) && pauseButton.GetScreenRect().Contains(Input.mousePosition))
+		{
+			showPauseScreen();
+		}
 		if(Input.GetMouseButtonDown(0))
 		{
 			if(handAnim.GetCurrentAnimatorStateInfo(0).nameHash == handdownHash)
@@ -986,6 +1016,33 @@ public class GameController : MonoBehaviour {
 		else
 			AudioListener.volume = 1f;
 		
+	}
+
+	void pauseScreenButtons()
+	{
+		if(Input.GetMouseButtonDown(0))
+		{
+			if(closebtn.GetScreenRect().Contains(Input.mousePosition))
+			{
+				hidePauseScreen();
+			}
+			else if(homebtn.GetScreenRect().Contains(Input.mousePosition))
+			{
+				hidePauseScreen();
+				Time.timeScale = 1.0f;
+				Application.LoadLevel("MenuPage");
+			}
+			else if(resetbtn.GetScreenRect().Contains(Input.mousePosition))
+			{
+				hidePauseScreen();
+				Time.timeScale = 1.0f;
+				Application.LoadLevel(Application.loadedLevelName);
+			}
+			else if(moregamesbtn.GetScreenRect().Contains(Input.mousePosition))
+			{
+				Application.OpenURL("market://search?q=pub:daldaLor Entertainment");
+			}
+		}
 	}
 		
 	  void GuiTextureSizer (GUITexture guitextureName, int textureWidth, int textureHeight)

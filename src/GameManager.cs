@@ -9,6 +9,8 @@ using GameAnalyticsSDK;
 public class GameManager : MonoBehaviour {
 
     public static GameManager myScript;
+    // Set once the level has failed; the character's animations stop on it.
+    public static bool levelFailed;
     [HideInInspector]
     public bool Is_Mobile = false;
     public GameObject PlayerObj;
@@ -57,6 +59,7 @@ public class GameManager : MonoBehaviour {
         // The last GameManager to wake becomes the shared instance that other scripts reach
         // through myScript.
         myScript = this;
+        levelFailed = false;
         if (Application.platform == RuntimePlatform.Android)
         {
             Is_Mobile = true;
@@ -162,6 +165,69 @@ public class GameManager : MonoBehaviour {
 
     void Update()
     {
+        // StatusCheck's goals complete the level through GameController.LEVELCOMPLETE.
+        if (GameController.LEVELCOMPLETE)
+        {
+            CheckLevelComplete();
+        }
+    }
+
+    /// <summary>
+    /// TargetAimScriptMe asks after each apple. Every apple shot, or StatusCheck's goal, completes
+    /// the level once, unless it has failed; "levelcomplete" loads once the last hit has played.
+    /// </summary>
+    public void CheckLevelComplete()
+    {
+        if (GameStateAt == GameState.AtLC || GameController.LEVELFAIL)
+        {
+            return;
+        }
+        if (GameController.LEVELCOMPLETE || PlayerPrefs.GetInt("AppleShooted") >= PlayerPrefs.GetInt("TotalApplesToBeShoot"))
+        {
+            GameStateAt = GameState.AtLC;
+            GameController.LEVELCOMPLETE = true;
+            Invoke("LoadLevelComplete", 3.0f);
+        }
+    }
+
+    void LoadLevelComplete()
+    {
+        // GameWin adds the level's score to TotalScore.
+        PlayerPrefs.SetInt("Score", GameController.score);
+        Application.LoadLevel("levelcomplete");
+    }
+
+    /// <summary>
+    /// GameController sends this when the arrows or the time run out (every frame while the time
+    /// is 0), so the level fails only once, and not once it is complete. The fail panel shows
+    /// LevelFailed's reason.
+    /// </summary>
+    public void LevelFail()
+    {
+        if (levelFailed || GameStateAt == GameState.AtLC)
+        {
+            return;
+        }
+        levelFailed = true;
+        GameController.LEVELFAIL = true;
+        GameController.gamePaused = true;
+        GameStateAt = GameState.AtLF;
+        Call_LF(0.1f);
+    }
+
+    /// <summary>
+    /// The character was hit: the level fails once the hit has played.
+    /// </summary>
+    public void LevelFailByTime()
+    {
+        GameController.LEVELFAIL = true;
+        Invoke("LevelFail", 2.0f);
+    }
+
+    public void SecondSoundLevelFail()
+    {
+        GameObject.Find("soundclipps").GetComponent<soundcontroller>().levelfailsoundd();
+        GameController.obj.bgs.StopBGSound();
     }
 
 	public void CheckThemeSound()
@@ -332,6 +398,7 @@ public class GameManager : MonoBehaviour {
        
         LevelManager.myScript.Levels_Arcade[LevelManager.myScript.SelectedLevel - 1].gameObject.SetActive(true);
         myScript.Is_GameStarted = true;
+        GameStart();
     }
     
 

@@ -84,18 +84,23 @@ public class storenew : MonoBehaviour {
 			{
 			case "Buy_NoAds":
 				print ("NoAds");
+				GoogleIAB.purchaseProduct(InAppPurchaseManager.allSkus[0]);
 				break;
 			case "Buy_30000":
 				print ("Buy_30000");
+				GoogleIAB.purchaseProduct(InAppPurchaseManager.allSkus[1]);
 				break;
 			case "Buy_60000":
 				print ("Buy_60000");
+				GoogleIAB.purchaseProduct(InAppPurchaseManager.allSkus[2]);
 				break;
 			case "Buy_100000":
 				print ("Buy_100000");
+				GoogleIAB.purchaseProduct(InAppPurchaseManager.allSkus[3]);
 				break;
 			case "Buy_150000":
 				print ("Buy_150000");
+				GoogleIAB.purchaseProduct(InAppPurchaseManager.allSkus[4]);
 				break;
 			}
 		}

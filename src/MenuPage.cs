@@ -3,7 +3,7 @@ using System;
 using UnityEngine.UI;
 using System.Linq;
 using Prime31;
-public class MenuPage1 : MonoBehaviour {
+public class MenuPage : MonoBehaviour {
 	const string FACEBOOK_APP_ID = "YOUR_FACEBOOK_APP_ID";
 	const string FACEBOOK_URL = "http://www.facebook.com/dialog/feed";
 	
@@ -41,7 +41,13 @@ public class MenuPage1 : MonoBehaviour {
 	public GUITexture timeattack;
 	public GUITexture mbg;
 
-	public static MenuPage1 instance;
+	public static MenuPage instance;
+	// The chosen mode, read by the level select, bow choice and game screens.
+	public static bool classicMode;
+	public static bool timerModeBool;
+	public static int levelshowed;
+	// 1 makes the menu open on the mode panel (set on the way back from the time-attack level select).
+	public static int menuSelector;
 	private void OnEnable()
 	{
 		// subscribe to the available events
@@ -220,6 +226,22 @@ public class MenuPage1 : MonoBehaviour {
 	}
 	
 	#endregion
+	public void ArcadeClicked(){
+		classicMode=false;
+		timerModeBool=false;
+		Application.LoadLevel("SelectLevel");
+	}
+	public void TimeAttackClicked(){
+		classicMode=false;
+		timerModeBool=true;
+		Application.LoadLevel("SelectLevelTimeMode");
+	}
+	public void ClassicClicked(){          // unlimited arrows on the Level1 layout, through the bow choice
+		classicMode=true;
+		timerModeBool=false;
+		PlayerPrefs.SetInt("Level",1);
+		Application.LoadLevel("upgrade");
+	}
 	void Start(){
 		allTextures = GetComponentsInChildren<GUITexture>();
 		SetUIResolution();
@@ -231,6 +253,10 @@ public class MenuPage1 : MonoBehaviour {
 		achievements.pixelInset = new Rect ((float)(-Screen.width/20), (float)(-Screen.width/20), (float)(Screen.width/10) ,(float)(Screen.width/10));
 		leaderboard.pixelInset = new Rect ((float)(-Screen.width/20), (float)(-Screen.width/20), (float)(Screen.width/10) ,(float)(Screen.width/10));
 		CheckGoogleSignin();
+		if(menuSelector==1){
+			MenuDeTweening();
+			ModeTweening();
+		}
 	}
 	
 	void Update () {

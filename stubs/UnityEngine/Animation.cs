@@ -1,0 +1,146 @@
+// Stand-in for the Unity engine (UnityEngine): Animation (records the clip played) and Animator (parameters, and the state machine the scene data gives it).
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	public class Animation : Behaviour
+	{
+		bool playing;
+
+		// The clip last started by Play or CrossFade.
+		public string LastPlayed { get; private set; }
+		public bool isPlaying => playing;
+
+		public bool Play()
+		{
+			if (LastPlayed == null) return false;
+			playing = true;
+			return true;
+		}
+		public bool Play(string animation)
+		{
+			LastPlayed = animation;
+			playing = true;
+			return true;
+		}
+		public void CrossFade(string animation) => Play(animation);
+		public void CrossFade(string animation, float fadeLength) => Play(animation);
+		public bool IsPlaying(string name) => playing && LastPlayed == name;
+		public void Stop() => playing = false;
+		public void Stop(string name) { if (LastPlayed == name) playing = false; }
+	}
+
+	public struct AnimatorStateInfo
+	{
+		internal string fullName;
+
+		public int nameHash => Animator.StringToHash(fullName);
+		public int fullPathHash => Animator.StringToHash(fullName);
+		public int shortNameHash => Animator.StringToHash(ShortName(fullName));
+		public float normalizedTime { get; internal set; }
+		public float length => 1f;
+		public bool IsName(string name) => name == fullName || name == ShortName(fullName);
+
+		internal static string ShortName(string full)
+		{
+			if (full == null) return "";
+			int dot = full.LastIndexOf('.');
+			return dot >= 0 ? full.Substring(dot + 1) : full;
+		}
+	}
+
+	// States are full names ("Base Layer.idle"; a name without a layer gets "Base Layer."). Which state a parameter
+	// leads to is scene data, as Unity's controller asset would be: AddTransition and AddTimedTransition.
+	public class Animator : Behaviour
+	{
+		sealed class Transition
+		{
+			public string from;
+			public string param;
+			public bool value;
+			public float seconds = -1f;
+			public string to;
+		}
+
+		public float speed = 1f;
+		Dictionary<string, object> parameters = new Dictionary<string, object>();
+		List<Transition> transitions = new List<Transition>();
+		HashSet<string> triggers = new HashSet<string>();
+		string current = "";
+		double timeInState;
+
+		public string CurrentState { get => current; set => Play(value); }
+
+		static string Full(string state) => state == null ? null : (state.IndexOf('.') >= 0 ? state : "Base Layer." + state);
+
+		// fromState null = from any state. Taken when the bool parameter equals value (checked each frame and on SetBool).
+		public void AddTransition(string fromState, string param, bool value, string toState) =>
+			transitions.Add(new Transition { from = Full(fromState), param = param, value = value, to = Full(toState) });
+
+		// Taken after that much game time (times speed) in fromState.
+		public void AddTimedTransition(string fromState, float seconds, string toState) =>
+			transitions.Add(new Transition { from = Full(fromState), seconds = seconds, to = Full(toState) });
+
+		public void Play(string stateName) => Play(stateName, -1, 0f);
+		public void Play(string stateName, int layer) => Play(stateName, layer, 0f);
+		public void Play(string stateName, int layer, float normalizedTime)
+		{
+			current = Full(stateName) ?? "";
+			timeInState = 0;
+		}
+		public void CrossFade(string stateName, float transitionDuration) => Play(stateName);
+		public void CrossFade(string stateName, float transitionDuration, int layer) => Play(stateName, layer);
+
+		public static int StringToHash(string name)
+		{
+			unchecked
+			{
+				uint h = 2166136261;
+				foreach (char c in name ?? "") { h ^= c; h *= 16777619; }
+				return (int)h;
+			}
+		}
+
+		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) => new AnimatorStateInfo { fullName = current, normalizedTime = (float)timeInState };
+
+		public void SetBool(string name, bool value) { parameters[name] = value; if (isActiveAndEnabled) Evaluate(false); }
+		public bool GetBool(string name) => parameters.TryGetValue(name, out object v) && v is bool b && b;
+		// A trigger is a bool that a transition using it sets back to false.
+		public void SetTrigger(string name) { triggers.Add(name); SetBool(name, true); }
+		public void ResetTrigger(string name) => parameters[name] = false;
+		public void SetInteger(string name, int value) => parameters[name] = value;
+		public int GetInteger(string name) => parameters.TryGetValue(name, out object v) && v is int i ? i : 0;
+		public void SetFloat(string name, float value) => parameters[name] = value;
+		public float GetFloat(string name) => parameters.TryGetValue(name, out object v) && v is float f ? f : 0f;
+
+		internal void Tick(double dt)
+		{
+			timeInState += dt * speed;
+			Evaluate(true);
+		}
+
+		void Evaluate(bool timed)
+		{
+			for (int step = 0; step < 8; step++)
+			{
+				Transition next = null;
+				foreach (Transition t in transitions)
+				{
+					if (t.to == current || (t.from != null && t.from != current)) continue;
+					if (t.seconds >= 0f ? (timed && timeInState + 1e-6 >= t.seconds) : GetBool(t.param) == t.value) { next = t; break; }
+				}
+				if (next == null) return;
+				current = next.to;
+				timeInState = 0;
+				if (next.param != null && triggers.Contains(next.param)) parameters[next.param] = false;
+			}
+		}
+
+		internal override void EngineCloned(Component original)
+		{
+			parameters = new Dictionary<string, object>(parameters);
+			transitions = new List<Transition>(transitions);
+			triggers = new HashSet<string>(triggers);
+		}
+	}
+}
