@@ -17,5 +17,6 @@ public class ArrowStuck : MonoBehaviour
 	{
 		// LevelFail sets GameManager.levelFailed, which stops the character's animations.
 		GameManager.myScript.LevelFail();
+		ScreenCapture.myScript.TakeScreenShotNow();
 	}
 }

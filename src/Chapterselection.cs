@@ -68,8 +68,9 @@ public class Chapterselection : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 
-		// Saved value n unlocks the first n levels. A missing key reads as 0, and 0 or any value
-		// outside 1..12 leaves the array as it already is, which is the initializer on first load.
+		// Saved value n unlocks the first n levels. A missing key reads as 0, and 0 leaves
+		// the array as it already is, which is the initializer on first load; 12 or more (unlock-all
+		// stores 15) unlocks every icon.
 		int lockref=PlayerPrefs.GetInt("archerylocks");
 		if(lockref==1){
 			locks[0]=false;
@@ -225,7 +226,7 @@ public class Chapterselection : MonoBehaviour {
 			locks[10]=false;
 			locks[11]=true;	
 		}
-		if(lockref==12){
+		if(lockref>=12){
 			locks[0]=false;
 			locks[1]=false;
 			locks[2]=false;

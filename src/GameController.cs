@@ -422,6 +422,7 @@ public class GameController : MonoBehaviour {
 				helppopup.enabled = false;
 				helprun = true;
 				gamePaused = false;
+				startTime = (int) Time.time;
 			}
 			return;
 		}

@@ -118,7 +118,7 @@ public class TMLVScript : MonoBehaviour {
 			// isClicked blocks paging for 0.5 s until ClickedTrue clears it.
 			if(left.GetScreenRect().Contains(Input.mousePosition) && isClicked == false){
 				iTween.PunchScale(left.gameObject,iTween.Hash("x",0.05f,"y",0.05f,"time",0.2f));
-				if(themeSelector <= 0){
+				if(themeSelector < 0){
 					themeSelector++;
 				}
 				isClicked = true;

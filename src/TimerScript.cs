@@ -3,7 +3,8 @@ using UnityEngine.UI;
 
 /// <summary>
 /// Timer attack: counts the level time down while the game is in play and shows it on the timer
-/// panel. When it runs out it offers more time once; Is_OnlyOnce false re-arms the offer.
+/// panel. When it runs out it offers more time once; Is_OnlyOnce false re-arms the offer. When the
+/// added time runs out as well, the level fails.
 /// </summary>
 public class TimerScript : MonoBehaviour
 {
@@ -29,6 +30,11 @@ public class TimerScript : MonoBehaviour
 				{
 					Is_OnlyOnce = true;
 					Tween_LF.myScript.Show_TimeVideo();
+				}
+				else if (Tween_LF.myScript.IsTimeFail)
+				{
+					// The added time has run out too: the level fails.
+					GameManager.myScript.Call_LFDueToArrow();
 				}
 			}
 			int TempSec = Mathf.CeilToInt(TimerTimeInSec);

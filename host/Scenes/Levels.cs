@@ -67,8 +67,8 @@ public static partial class Scenes
 			a.AddComponent<TargetAimScriptMe>();
 			am.apple[i] = a;
 		}
-		// A camera point that keeps to the first apple.
-		Obj("campoint", am.apple[0]).AddComponent<AnimationRecorder>().appleRe = am.apple[0];
+		// A camera point placed above the first apple; AnimationRecorder keeps it on the apple's pose.
+		Obj("campoint", am.apple[0], new Vector3(0f, 0.5f, 0f)).AddComponent<AnimationRecorder>().appleRe = am.apple[0];
 		FrontAndBack limit = Obj("CamLimit", root).AddComponent<FrontAndBack>();
 		limit.frontLimit = Obj("FrontLimit", root, new Vector3(-d + 1.5f, 0f, 0f));
 

@@ -34,9 +34,13 @@ public class iTween : MonoBehaviour {
 	static void Launch(GameObject target, Kind kind, Hashtable given) {
 		Hashtable a = new Hashtable(StringComparer.OrdinalIgnoreCase);
 		foreach (DictionaryEntry e in given) a[e.Key.ToString()] = e.Value;
-		// A new tween replaces the running one of the same kind on the object (both rotations are one kind).
+		// A new tween replaces the running one of the same kind on the object (both rotations are one kind);
+		// one identical to a tween already running is dropped, as iTween does for calls made every Update.
 		foreach (iTween old in target.GetComponents<iTween>())
-			if (!old.done && (old.kind == kind || (old.IsRotation && (kind == Kind.Rotate || kind == Kind.RotateFrom)))) old.Cancel();
+			if (!old.done && (old.kind == kind || (old.IsRotation && (kind == Kind.Rotate || kind == Kind.RotateFrom)))) {
+				if (old.elapsed >= old.delay && old.kind == kind && Same(old.args, a)) return;
+				old.Cancel();
+			}
 		iTween t = target.AddComponent<iTween>();
 		t.kind = kind; t.args = a;
 		if (a.Contains("time")) t.time = Num(a["time"]);
@@ -44,6 +48,12 @@ public class iTween : MonoBehaviour {
 		t.local = a.Contains("islocal") && Convert.ToBoolean(a["islocal"]);
 		if (kind == Kind.RotateFrom) { t.Begin(); t.Apply(0f); }
 		if (t.time <= 0f && t.delay <= 0f) t.Advance(0f); // time 0 with no delay is applied at once
+	}
+
+	static bool Same(Hashtable x, Hashtable y) {
+		if (x.Count != y.Count) return false;
+		foreach (DictionaryEntry e in y) if (!x.Contains(e.Key) || !Equals(x[e.Key], e.Value)) return false;
+		return true;
 	}
 
 	static float Num(object v) { return Convert.ToSingle(v); }
