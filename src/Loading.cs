@@ -2,11 +2,11 @@ using UnityEngine;
 using System.Collections;
 
 /// <summary>
-/// The loading screen: shows for a moment, then loads levelName.
+/// The loading screen: shows for a moment, then loads levelName (the menu until a screen names another).
 /// </summary>
 public class Loading : MonoBehaviour
 {
-	public static string levelName;
+	public static string levelName = "MenuPage";
 
 	IEnumerator Start()
 	{

@@ -44,13 +44,13 @@ public class PlayTests
 	[Theory]
 	[InlineData(false, false, 5, "8", false)]
 	[InlineData(true, false, 5, "8", true)]
-	[InlineData(false, true, 5, "100000", false)]
+	[InlineData(false, true, 1, "100000", false)]
 	public void TheModeSetsArrowsAndTime(bool timer, bool classic, int level, string arrows, bool timed)
 	{
 		Play(level, timer, classic);
 		Assert.Contains("text=\"" + arrows + "\"", Game.Show("arrowcount"));
 		Assert.Contains("active=" + timed, Game.Show("TimerText"));
-		Assert.NotNull(GameObject.Find(classic ? "Level1" : "Level" + level));
+		Assert.NotNull(GameObject.Find("Level" + level));
 		if (!timed)
 			return;
 		Game.Do("wait 10.5");

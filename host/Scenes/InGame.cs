@@ -12,7 +12,10 @@ public static partial class Scenes
 	// send Tween_LF AddTime|SaveChar|AddArrows.
 	static void InGame()
 	{
-		int n = MenuPage.classicMode ? 1 : Mathf.Clamp(PlayerPrefs.GetInt("Level"), 1, 30);
+		// The level selects store "Level" before InGame loads; opened on its own, InGame plays level 1.
+		if (PlayerPrefs.GetInt("Level") < 1)
+			PlayerPrefs.SetInt("Level", 1);
+		int n = System.Math.Min(PlayerPrefs.GetInt("Level"), 30);
 		GameObject level = Level(n);
 
 		// The player on its stand: arr sits arrowHeight above the first apple, as GameController's raycast expects.

@@ -2,17 +2,14 @@
 using System;
 
 namespace UnityEngine.Advertisements {
-	public enum ShowResult { Failed, Skipped, Finished }
+	public enum ShowResult { Finished = 2 }
 
 	public class ShowOptions {
 		public Action<ShowResult> resultCallback { get; set; }
 	}
 
 	public static class Advertisement {
-		public static void Initialize(string gameId) { Debug.Log("Advertisement: initialized " + gameId); }
-
 		public static bool IsReady() { return true; }
-		public static bool IsReady(string placementId) { return true; }
 
 		public static void Show() { Debug.Log("Advertisement: interstitial shown"); }
 		public static void Show(string placementId) { Debug.Log("Advertisement: interstitial shown"); }

@@ -2,7 +2,7 @@
 using UnityEngine;
 
 namespace GameAnalyticsSDK {
-	public enum GAProgressionStatus { Undefined, Start, Complete, Fail }
+	public enum GAProgressionStatus { Start = 1, Complete, Fail }
 
 	public static class GameAnalytics {
 		public static void NewProgressionEvent(GAProgressionStatus progressionStatus, string progression01) {

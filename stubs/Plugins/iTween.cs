@@ -70,13 +70,9 @@ public class iTween : MonoBehaviour {
 		if (p >= 1f) Finish();
 	}
 
-	// The value asked for: "x"/"y"/"z" override the axes of `key` (a Vector3, Transform or GameObject), other axes keep `current`.
-	Vector3 Asked(string key, Vector3 current, Func<Transform, Vector3> of) {
+	// The value asked for: "x"/"y"/"z" override the axes of `current`, other axes keep it.
+	Vector3 Asked(Vector3 current) {
 		Vector3 v = current;
-		object o = args[key];
-		if (o is Vector3) v = (Vector3)o;
-		else if (o is Transform) v = of((Transform)o);
-		else if (o is GameObject) v = of(((GameObject)o).transform);
 		if (args.Contains("x")) v.x = Num(args["x"]);
 		if (args.Contains("y")) v.y = Num(args["y"]);
 		if (args.Contains("z")) v.z = Num(args["z"]);
@@ -89,32 +85,30 @@ public class iTween : MonoBehaviour {
 		switch (kind) {
 		case Kind.Move:
 			from = local ? tr.localPosition : tr.position;
-			to = Asked("position", from, t => local ? t.localPosition : t.position);
+			to = Asked(from);
 			break;
 		case Kind.Scale:
 			from = tr.localScale;
-			to = Asked("scale", from, t => t.localScale);
+			to = Asked(from);
 			break;
 		case Kind.Rotate:
 			from = local ? tr.localEulerAngles : tr.eulerAngles;
-			to = Asked("rotation", from, t => local ? t.localEulerAngles : t.eulerAngles);
+			to = Asked(from);
 			break;
 		case Kind.RotateFrom:
 			to = local ? tr.localEulerAngles : tr.eulerAngles;
-			from = Asked("rotation", to, t => local ? t.localEulerAngles : t.eulerAngles);
+			from = Asked(to);
 			break;
 		case Kind.Punch:
 			from = tr.localScale;
-			to = args["amount"] is Vector3 ? (Vector3)args["amount"] : Vector3.zero;
+			to = Vector3.zero;
 			if (args.Contains("x")) to.x = Num(args["x"]);
 			if (args.Contains("y")) to.y = Num(args["y"]);
 			if (args.Contains("z")) to.z = Num(args["z"]);
 			break;
 		case Kind.Fade:
 			alpha = args.Contains("alpha") ? Num(args["alpha"]) : 0f;
-			bool children = !args.Contains("includechildren") || Convert.ToBoolean(args["includechildren"]);
-			if (children) foreach (Transform t in GetComponentsInChildren<Transform>(true)) Collect(t.gameObject);
-			else Collect(gameObject);
+			foreach (Transform t in GetComponentsInChildren<Transform>(true)) Collect(t.gameObject);
 			foreach (Func<Color> get in getColors) startAlphas.Add(get().a);
 			break;
 		}
@@ -176,9 +170,6 @@ public class iTween : MonoBehaviour {
 		done = true;
 		Destroy(this);
 		if (!args.Contains("oncomplete") || args["oncomplete"] == null) return;
-		GameObject target = args["oncompletetarget"] as GameObject ?? gameObject;
-		string method = args["oncomplete"].ToString();
-		if (args.Contains("oncompleteparams")) target.SendMessage(method, args["oncompleteparams"]);
-		else target.SendMessage(method);
+		gameObject.SendMessage(args["oncomplete"].ToString());
 	}
 }

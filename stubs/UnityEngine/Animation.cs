@@ -5,29 +5,15 @@ namespace UnityEngine
 {
 	public class Animation : Behaviour
 	{
-		bool playing;
-
 		// The clip last started by Play or CrossFade.
 		public string LastPlayed { get; private set; }
-		public bool isPlaying => playing;
 
-		public bool Play()
-		{
-			if (LastPlayed == null) return false;
-			playing = true;
-			return true;
-		}
 		public bool Play(string animation)
 		{
 			LastPlayed = animation;
-			playing = true;
 			return true;
 		}
 		public void CrossFade(string animation) => Play(animation);
-		public void CrossFade(string animation, float fadeLength) => Play(animation);
-		public bool IsPlaying(string name) => playing && LastPlayed == name;
-		public void Stop() => playing = false;
-		public void Stop(string name) { if (LastPlayed == name) playing = false; }
 	}
 
 	public struct AnimatorStateInfo
@@ -35,18 +21,6 @@ namespace UnityEngine
 		internal string fullName;
 
 		public int nameHash => Animator.StringToHash(fullName);
-		public int fullPathHash => Animator.StringToHash(fullName);
-		public int shortNameHash => Animator.StringToHash(ShortName(fullName));
-		public float normalizedTime { get; internal set; }
-		public float length => 1f;
-		public bool IsName(string name) => name == fullName || name == ShortName(fullName);
-
-		internal static string ShortName(string full)
-		{
-			if (full == null) return "";
-			int dot = full.LastIndexOf('.');
-			return dot >= 0 ? full.Substring(dot + 1) : full;
-		}
 	}
 
 	// States are full names ("Base Layer.idle"; a name without a layer gets "Base Layer."). Which state a parameter
@@ -65,11 +39,10 @@ namespace UnityEngine
 		public float speed = 1f;
 		Dictionary<string, object> parameters = new Dictionary<string, object>();
 		List<Transition> transitions = new List<Transition>();
-		HashSet<string> triggers = new HashSet<string>();
 		string current = "";
 		double timeInState;
 
-		public string CurrentState { get => current; set => Play(value); }
+		public string CurrentState => current;
 
 		static string Full(string state) => state == null ? null : (state.IndexOf('.') >= 0 ? state : "Base Layer." + state);
 
@@ -82,14 +55,11 @@ namespace UnityEngine
 			transitions.Add(new Transition { from = Full(fromState), seconds = seconds, to = Full(toState) });
 
 		public void Play(string stateName) => Play(stateName, -1, 0f);
-		public void Play(string stateName, int layer) => Play(stateName, layer, 0f);
 		public void Play(string stateName, int layer, float normalizedTime)
 		{
 			current = Full(stateName) ?? "";
 			timeInState = 0;
 		}
-		public void CrossFade(string stateName, float transitionDuration) => Play(stateName);
-		public void CrossFade(string stateName, float transitionDuration, int layer) => Play(stateName, layer);
 
 		public static int StringToHash(string name)
 		{
@@ -101,17 +71,10 @@ namespace UnityEngine
 			}
 		}
 
-		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) => new AnimatorStateInfo { fullName = current, normalizedTime = (float)timeInState };
+		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) => new AnimatorStateInfo { fullName = current };
 
 		public void SetBool(string name, bool value) { parameters[name] = value; if (isActiveAndEnabled) Evaluate(false); }
 		public bool GetBool(string name) => parameters.TryGetValue(name, out object v) && v is bool b && b;
-		// A trigger is a bool that a transition using it sets back to false.
-		public void SetTrigger(string name) { triggers.Add(name); SetBool(name, true); }
-		public void ResetTrigger(string name) => parameters[name] = false;
-		public void SetInteger(string name, int value) => parameters[name] = value;
-		public int GetInteger(string name) => parameters.TryGetValue(name, out object v) && v is int i ? i : 0;
-		public void SetFloat(string name, float value) => parameters[name] = value;
-		public float GetFloat(string name) => parameters.TryGetValue(name, out object v) && v is float f ? f : 0f;
 
 		internal void Tick(double dt)
 		{
@@ -132,7 +95,6 @@ namespace UnityEngine
 				if (next == null) return;
 				current = next.to;
 				timeInState = 0;
-				if (next.param != null && triggers.Contains(next.param)) parameters[next.param] = false;
 			}
 		}
 
@@ -140,7 +102,6 @@ namespace UnityEngine
 		{
 			parameters = new Dictionary<string, object>(parameters);
 			transitions = new List<Transition>(transitions);
-			triggers = new HashSet<string>(triggers);
 		}
 	}
 }

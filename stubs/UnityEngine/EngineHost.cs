@@ -58,14 +58,12 @@ namespace UnityEngine
 		internal static double time;
 		internal static double deltaTime;
 		internal static double realtime;
-		internal static double levelLoadTime;
 		internal static int frameCount;
 		internal static float timeScale = 1f;
 
 		static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
 		static readonly List<string> sceneOrder = new List<string>();
 		internal static string pendingLoad;
-		internal static AsyncOperation pendingAsync;
 
 		sealed class PendingDestroy { public Object target; public double due; }
 		static readonly List<PendingDestroy> pendingDestroys = new List<PendingDestroy>();
@@ -152,7 +150,7 @@ namespace UnityEngine
 				c.EngineDisable();
 				if (c is MonoBehaviour mb) CallMagic(mb, "OnDisable");
 			}
-			if (!active && c is MonoBehaviour stopped) StopCoroutines(stopped, co => true);
+			if (!active && c is MonoBehaviour stopped) StopCoroutines(stopped);
 		}
 
 		internal static void RefreshTree(GameObject go)
@@ -167,7 +165,7 @@ namespace UnityEngine
 			foreach (Component c in TreeComponents(go))
 			{
 				c.live = false;
-				if (c is MonoBehaviour mb) { StopCoroutines(mb, co => true); CancelInvoke(mb, null); }
+				if (c is MonoBehaviour mb) { StopCoroutines(mb); CancelInvoke(mb, null); }
 			}
 		}
 
@@ -204,7 +202,7 @@ namespace UnityEngine
 			foreach (Component c in comps)
 			{
 				c.destroyed = true;
-				if (c is MonoBehaviour mb) { StopCoroutines(mb, co => true); CancelInvoke(mb, null); }
+				if (c is MonoBehaviour mb) { StopCoroutines(mb); CancelInvoke(mb, null); }
 			}
 			foreach (GameObject g in all) g.destroyed = true;
 			go.transform.parentRef?.children.Remove(go.transform);
@@ -220,7 +218,7 @@ namespace UnityEngine
 			}
 			if (c is MonoBehaviour dying && dying.awoken) CallMagic(dying, "OnDestroy");
 			c.destroyed = true;
-			if (c is MonoBehaviour m) { StopCoroutines(m, co => true); CancelInvoke(m, null); }
+			if (c is MonoBehaviour m) { StopCoroutines(m); CancelInvoke(m, null); }
 			c.go?.components.Remove(c);
 		}
 
@@ -257,8 +255,6 @@ namespace UnityEngine
 			return sceneOrder.FirstOrDefault(s => string.Equals(s, name, StringComparison.OrdinalIgnoreCase));
 		}
 
-		internal static int SceneIndex(string name) => sceneOrder.IndexOf(name);
-
 		internal static void LoadScene(string name)
 		{
 			string resolved = ResolveScene(name);
@@ -270,15 +266,11 @@ namespace UnityEngine
 			pendingDestroys.RemoveAll(p => p.target.destroyed);
 			Compact();
 			Application.loadedLevelName = resolved;
-			Application.loadedLevel = SceneIndex(resolved);
-			levelLoadTime = time;
 			Log("Loaded scene: " + resolved);
 			building = true;
 			try { scenes[resolved](); }
 			finally { building = false; }
 			foreach (Component c in components.ToArray()) RefreshComponent(c);
-			foreach (Component c in components.ToArray())
-				if (c is MonoBehaviour mb && mb.live) CallMagic(mb, "OnLevelWasLoaded", Application.loadedLevel, true);
 		}
 
 		// ---- Frames ----
@@ -301,14 +293,11 @@ namespace UnityEngine
 			RunPhase("LateUpdate");
 			RunPhase("OnGUI");
 			ProcessDestroys();
-			if (pendingLoad != null && (pendingAsync == null || pendingAsync.allowSceneActivation))
+			if (pendingLoad != null)
 			{
 				string next = pendingLoad;
-				AsyncOperation op = pendingAsync;
 				pendingLoad = null;
-				pendingAsync = null;
 				LoadScene(next);
-				if (op != null) op.Finish();
 			}
 			Input.EndFrame();
 			Compact();
@@ -346,12 +335,10 @@ namespace UnityEngine
 			coroutines.Clear();
 			pendingDestroys.Clear();
 			pendingLoad = null;
-			pendingAsync = null;
 			Compact();
 			time = 0;
 			deltaTime = 0;
 			realtime = 0;
-			levelLoadTime = 0;
 			frameCount = 0;
 			timeScale = 1f;
 			Time.fixedDeltaTime = 0.02f;
@@ -360,7 +347,6 @@ namespace UnityEngine
 			GUI.ResetState();
 			Physics.ResetState();
 			Application.loadedLevelName = "";
-			Application.loadedLevel = -1;
 		}
 
 		// ---- Script messages ----
@@ -415,8 +401,8 @@ namespace UnityEngine
 			if (m != null) Call(mb, m, null);
 		}
 
-		// A message with one argument; the script's method may also take none (unless the argument is required).
-		internal static void CallMagic(MonoBehaviour mb, string name, object arg, bool argRequired = false)
+		// A message with one argument; the script's method may also take none.
+		internal static void CallMagic(MonoBehaviour mb, string name, object arg)
 		{
 			List<MethodInfo> methods = Methods(mb.GetType(), name);
 			foreach (MethodInfo m in methods)
@@ -424,7 +410,6 @@ namespace UnityEngine
 				ParameterInfo[] ps = m.GetParameters();
 				if (ps.Length == 1 && (arg == null || ps[0].ParameterType.IsInstanceOfType(arg))) { Call(mb, m, new[] { arg }); return; }
 			}
-			if (argRequired) return;
 			foreach (MethodInfo m in methods)
 				if (m.GetParameters().Length == 0) { Call(mb, m, null); return; }
 		}
@@ -437,7 +422,7 @@ namespace UnityEngine
 				if (c is MonoBehaviour mb && !mb.destroyed) CallMagic(mb, name, arg);
 		}
 
-		internal static void SendMessage(GameObject go, string methodName, object value, bool hasValue, SendMessageOptions options)
+		internal static void SendMessage(GameObject go, string methodName, object value, bool hasValue)
 		{
 			bool received = false;
 			if (!go.destroyed && go.activeInHierarchy)
@@ -445,7 +430,7 @@ namespace UnityEngine
 				foreach (Component c in go.components.ToArray())
 					if (c is MonoBehaviour mb && !mb.destroyed && TrySend(mb, methodName, value, hasValue)) received = true;
 			}
-			if (!received && options == SendMessageOptions.RequireReceiver)
+			if (!received)
 				Debug.LogError("SendMessage " + methodName + " has no receiver!");
 		}
 
@@ -500,9 +485,6 @@ namespace UnityEngine
 				if (ReferenceEquals(e.owner, owner) && (method == null || e.method == method)) e.cancelled = true;
 		}
 
-		internal static bool IsInvoking(MonoBehaviour owner, string method) =>
-			invokes.Any(e => !e.cancelled && ReferenceEquals(e.owner, owner) && (method == null || e.method == method));
-
 		static void RunInvokes()
 		{
 			List<InvokeEntry> due = invokes.Where(e => !e.cancelled && e.frame < frameCount && e.due <= time + 1e-6).OrderBy(e => e.due).ToList();
@@ -531,39 +513,31 @@ namespace UnityEngine
 				Debug.LogError("Coroutine couldn't be started because the the game object '" + owner.name + "' is inactive!");
 				return null;
 			}
-			Coroutine c = new Coroutine { owner = owner, methodName = name, routine = routine };
+			Coroutine c = new Coroutine { owner = owner, methodName = name };
 			c.stack.Push(routine);
 			coroutines.Add(c);
 			Step(c);
 			return c;
 		}
 
-		internal static Coroutine StartCoroutine(MonoBehaviour owner, string methodName, object value, bool hasValue)
+		internal static Coroutine StartCoroutine(MonoBehaviour owner, string methodName)
 		{
-			MethodInfo chosen = null;
-			object[] args = null;
-			foreach (MethodInfo m in Methods(owner.GetType(), methodName))
-			{
-				if (!typeof(IEnumerator).IsAssignableFrom(m.ReturnType)) continue;
-				ParameterInfo[] ps = m.GetParameters();
-				if (ps.Length == 0) { chosen = m; args = null; if (!hasValue) break; }
-				else if (ps.Length == 1 && hasValue && TryConvert(value, ps[0].ParameterType, out object conv)) { chosen = m; args = new[] { conv }; break; }
-			}
+			MethodInfo chosen = Methods(owner.GetType(), methodName).FirstOrDefault(m => typeof(IEnumerator).IsAssignableFrom(m.ReturnType) && m.GetParameters().Length == 0);
 			if (chosen == null)
 			{
 				Debug.LogError("Coroutine '" + methodName + "' couldn't be started!");
 				return null;
 			}
 			IEnumerator routine;
-			try { routine = (IEnumerator)chosen.Invoke(owner, args); }
+			try { routine = (IEnumerator)chosen.Invoke(owner, null); }
 			catch (TargetInvocationException e) { LogException(e.InnerException ?? e, owner.GetType().Name + "." + methodName); return null; }
 			return StartCoroutine(owner, routine, methodName);
 		}
 
-		internal static void StopCoroutines(MonoBehaviour owner, Func<Coroutine, bool> which)
+		internal static void StopCoroutines(MonoBehaviour owner)
 		{
 			foreach (Coroutine c in coroutines)
-				if (ReferenceEquals(c.owner, owner) && !c.done && which(c)) c.done = true;
+				if (ReferenceEquals(c.owner, owner) && !c.done) c.done = true;
 		}
 
 		// Runs the coroutine to its next yield; a yielded IEnumerator runs nested at once.
@@ -603,7 +577,6 @@ namespace UnityEngine
 			{
 				case WaitForSeconds _: return time + 1e-6 >= c.resumeAt;
 				case Coroutine other: return other.done;
-				case AsyncOperation op: return op.isDone;
 				default: return true;
 			}
 		}

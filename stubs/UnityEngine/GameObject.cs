@@ -4,12 +4,6 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum SendMessageOptions
-	{
-		RequireReceiver = 0,
-		DontRequireReceiver = 1
-	}
-
 	public sealed class GameObject : Object
 	{
 		internal readonly List<Component> components = new List<Component>();
@@ -29,10 +23,6 @@ namespace UnityEngine
 			transformComponent = new Transform();
 			Attach(transformComponent);
 			Engine.objects.Add(this);
-		}
-		public GameObject(string name, params Type[] components) : this(name)
-		{
-			foreach (Type t in components) AddComponent(t);
 		}
 
 		internal void Attach(Component c)
@@ -81,7 +71,7 @@ namespace UnityEngine
 			}
 		}
 		[Obsolete("GameObject.active is obsolete. Use GameObject.SetActive(), GameObject.activeSelf or GameObject.activeInHierarchy.")]
-		public bool active { get => activeInHierarchy; set => SetActive(value); }
+		public bool active => activeInHierarchy;
 
 		public void SetActive(bool value)
 		{
@@ -90,33 +80,15 @@ namespace UnityEngine
 			Engine.RefreshTree(this);
 		}
 
-		public bool CompareTag(string tag) => this.tag == tag;
-
 		public T GetComponent<T>()
 		{
 			foreach (Component c in components) if (c is T t) return t;
 			return default(T);
 		}
-		public Component GetComponent(Type type)
-		{
-			foreach (Component c in components) if (type.IsInstanceOfType(c)) return c;
-			return null;
-		}
-		public Component GetComponent(string type)
-		{
-			foreach (Component c in components) if (c.GetType().Name == type || c.GetType().FullName == type) return c;
-			return null;
-		}
 		public T[] GetComponents<T>()
 		{
 			List<T> found = new List<T>();
 			foreach (Component c in components) if (c is T t) found.Add(t);
-			return found.ToArray();
-		}
-		public Component[] GetComponents(Type type)
-		{
-			List<Component> found = new List<Component>();
-			foreach (Component c in components) if (type.IsInstanceOfType(c)) found.Add(c);
 			return found.ToArray();
 		}
 
@@ -140,16 +112,6 @@ namespace UnityEngine
 			foreach (Component c in go.components) if (c is T t) found.Add(t);
 			foreach (Transform child in go.transform.children) Collect(child.gameObject, includeInactive, found);
 		}
-		public T GetComponentInParent<T>()
-		{
-			for (Transform t = transformComponent; t != null; t = t.parentRef)
-			{
-				if (!t.gameObject.activeInHierarchy) continue;
-				T c = t.gameObject.GetComponent<T>();
-				if (c != null) return c;
-			}
-			return default(T);
-		}
 
 		public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
 		public Component AddComponent(Type componentType)
@@ -159,19 +121,14 @@ namespace UnityEngine
 				Debug.LogError("Can't add component 'Transform' to " + name + " because such a component is already added to the game object!");
 				return null;
 			}
-			foreach (RequireComponent req in componentType.GetCustomAttributes(typeof(RequireComponent), true))
-				foreach (Type needed in new[] { req.m_Type0, req.m_Type1, req.m_Type2 })
-					if (needed != null && GetComponent(needed) == null) AddComponent(needed);
 			Component c = (Component)Activator.CreateInstance(componentType, true);
 			Attach(c);
 			Engine.RefreshComponent(c);
 			return c;
 		}
 
-		public void SendMessage(string methodName) => Engine.SendMessage(this, methodName, null, false, SendMessageOptions.RequireReceiver);
-		public void SendMessage(string methodName, object value) => Engine.SendMessage(this, methodName, value, true, SendMessageOptions.RequireReceiver);
-		public void SendMessage(string methodName, object value, SendMessageOptions options) => Engine.SendMessage(this, methodName, value, true, options);
-		public void SendMessage(string methodName, SendMessageOptions options) => Engine.SendMessage(this, methodName, null, false, options);
+		public void SendMessage(string methodName) => Engine.SendMessage(this, methodName, null, false);
+		public void SendMessage(string methodName, object value) => Engine.SendMessage(this, methodName, value, true);
 
 		// By name among active scene objects; a name with '/' is a path ("/Root/Child" starts at a root object).
 		public static GameObject Find(string name)
@@ -202,12 +159,5 @@ namespace UnityEngine
 			return null;
 		}
 		public static GameObject FindGameObjectWithTag(string tag) => FindWithTag(tag);
-		public static GameObject[] FindGameObjectsWithTag(string tag)
-		{
-			List<GameObject> found = new List<GameObject>();
-			foreach (GameObject go in Engine.SceneObjects())
-				if (go.tag == tag && go.activeInHierarchy) found.Add(go);
-			return found.ToArray();
-		}
 	}
 }

@@ -15,16 +15,11 @@ namespace UnityEngine
 		static bool buttonHeld, buttonDown, buttonUp;
 
 		public static bool multiTouchEnabled { get; set; } = true;
-		public static int touchCount => 0;
 		public static Vector3 mousePosition => mouse;
-		public static bool anyKey => buttonHeld || keysThisFrame.Count > 0;
-		public static bool anyKeyDown => buttonDown || keysThisFrame.Count > 0;
 
 		public static bool GetMouseButtonDown(int button) => button == 0 && buttonDown;
 		public static bool GetMouseButtonUp(int button) => button == 0 && buttonUp;
-		public static bool GetMouseButton(int button) => button == 0 && buttonHeld;
 		public static bool GetKeyDown(KeyCode key) => keysThisFrame.Contains(key);
-		public static bool GetKey(KeyCode key) => keysThisFrame.Contains(key) || (key == KeyCode.Mouse0 && buttonHeld);
 
 		// Mouse X/Y: the pointer's pixel movement over the frame times 0.1; keys give -1, 0 or 1.
 		public static float GetAxis(string axisName)
@@ -39,7 +34,6 @@ namespace UnityEngine
 				default: throw new ArgumentException("Input Axis " + axisName + " is not setup.");
 			}
 		}
-		public static float GetAxisRaw(string axisName) => GetAxis(axisName);
 
 		static float KeyAxis(KeyCode plus, KeyCode plus2, KeyCode minus, KeyCode minus2)
 		{
@@ -90,35 +84,12 @@ namespace UnityEngine
 	public enum KeyCode
 	{
 		None = 0,
-		Backspace = 8,
-		Tab = 9,
-		Clear = 12,
-		Return = 13,
-		Pause = 19,
 		Escape = 27,
-		Space = 32,
-		Alpha0 = 48, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7, Alpha8, Alpha9,
-		A = 97, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
-		Delete = 127,
+		A = 97, D = 100, S = 115, W = 119,
 		UpArrow = 273,
 		DownArrow = 274,
 		RightArrow = 275,
 		LeftArrow = 276,
-		Insert = 277,
-		Home = 278,
-		End = 279,
-		PageUp = 280,
-		PageDown = 281,
-		F1 = 282, F2, F3, F4, F5, F6, F7, F8, F9, F10, F11, F12,
-		RightShift = 303,
-		LeftShift = 304,
-		RightControl = 305,
-		LeftControl = 306,
-		RightAlt = 307,
-		LeftAlt = 308,
-		Menu = 319,
-		Mouse0 = 323,
-		Mouse1 = 324,
-		Mouse2 = 325
+		LeftControl = 306
 	}
 }

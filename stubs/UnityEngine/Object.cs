@@ -14,7 +14,6 @@ namespace UnityEngine
 		string objectName = "";
 
 		public virtual string name { get => objectName; set => objectName = value; }
-		public int GetInstanceID() => instanceId;
 		public override string ToString() => name + " (" + GetType().FullName + ")";
 
 		// A destroyed object compares equal to null and converts to false, as in Unity.
@@ -39,10 +38,8 @@ namespace UnityEngine
 			return o;
 		}
 
-		public static T Instantiate<T>(T original) where T : Object => (T)Clone(original, null, null, null);
-		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object => (T)Clone(original, position, rotation, null);
-		public static T Instantiate<T>(T original, Transform parent) where T : Object => (T)Clone(original, null, null, parent);
-		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object => (T)Clone(original, position, rotation, parent);
+		public static T Instantiate<T>(T original) where T : Object => (T)Clone(original, null, null);
+		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object => (T)Clone(original, position, rotation);
 
 		public static void Destroy(Object obj) => Destroy(obj, 0f);
 		public static void Destroy(Object obj, float t)
@@ -50,13 +47,7 @@ namespace UnityEngine
 			if (IsNull(obj)) return;
 			Engine.ScheduleDestroy(obj, t);
 		}
-		public static void DestroyImmediate(Object obj)
-		{
-			if (IsNull(obj)) return;
-			Engine.DestroyNow(obj);
-		}
 		public static void DestroyObject(Object obj) => Destroy(obj, 0f);
-		public static void DestroyObject(Object obj, float t) => Destroy(obj, t);
 
 		public static void DontDestroyOnLoad(Object target)
 		{
@@ -93,7 +84,7 @@ namespace UnityEngine
 
 		// Copies a GameObject hierarchy (or a component's whole GameObject) with all its components; references
 		// that point inside the copied hierarchy are moved to the copies, as Unity does for serialized fields.
-		static Object Clone(Object original, Vector3? position, Quaternion? rotation, Transform parent)
+		static Object Clone(Object original, Vector3? position, Quaternion? rotation)
 		{
 			if (IsNull(original)) throw new ArgumentException("The Object you want to instantiate is null.");
 			GameObject sourceGo = original as GameObject ?? (original as Component)?.gameObject;
@@ -110,7 +101,6 @@ namespace UnityEngine
 			root.transform.localPosition = position ?? sourceGo.transform.position;
 			root.transform.localRotation = rotation ?? sourceGo.transform.rotation;
 			foreach (Component c in created) RemapFields(c, map);
-			if (!ReferenceEquals(parent, null)) root.transform.SetParent(parent, position.HasValue);
 			Engine.RefreshTree(root);
 			return original is GameObject ? root : map[original];
 		}
@@ -189,11 +179,5 @@ namespace UnityEngine
 		}
 
 		public static Object Load(string path) => assets.TryGetValue(path, out Object o) && o ? o : null;
-		public static Object Load(string path, Type systemTypeInstance)
-		{
-			Object o = Load(path);
-			return o != null && systemTypeInstance.IsInstanceOfType(o) ? o : null;
-		}
-		public static T Load<T>(string path) where T : Object => Load(path, typeof(T)) as T;
 	}
 }

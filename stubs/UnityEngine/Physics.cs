@@ -5,51 +5,26 @@ using System.Linq;
 
 namespace UnityEngine
 {
-	public enum ForceMode
-	{
-		Force = 0,
-		Impulse = 1,
-		VelocityChange = 2,
-		Acceleration = 5
-	}
-
 	public struct LayerMask
 	{
 		int mask;
 
-		public int value { get => mask; set => mask = value; }
 		public static implicit operator int(LayerMask m) => m.mask;
 		public static implicit operator LayerMask(int intVal) => new LayerMask { mask = intVal };
-
-		static readonly string[] names = { "Default", "TransparentFX", "Ignore Raycast", "", "Water", "UI" };
-		public static int NameToLayer(string layerName) => Array.IndexOf(names, layerName) is int i && i >= 0 && layerName.Length > 0 ? i : -1;
-		public static string LayerToName(int layer) => layer >= 0 && layer < names.Length ? names[layer] : "";
-		public static int GetMask(params string[] layerNames)
-		{
-			int m = 0;
-			foreach (string n in layerNames) { int l = NameToLayer(n); if (l >= 0) m |= 1 << l; }
-			return m;
-		}
 	}
 
 	public struct RaycastHit
 	{
-		public Vector3 point { get; set; }
-		public Vector3 normal { get; set; }
-		public float distance { get; set; }
 		public Collider collider { get; internal set; }
 		public Transform transform => collider != null ? collider.transform : null;
-		public Rigidbody rigidbody => collider != null ? collider.attachedRigidbody : null;
 	}
 
 	public class Collision
 	{
 		public Collider collider { get; internal set; }
 		public Rigidbody rigidbody { get; internal set; }
-		public Vector3 relativeVelocity { get; internal set; }
 		// The other body's object: its Rigidbody's GameObject when it has one, else the collider's.
 		public GameObject gameObject => rigidbody != null ? rigidbody.gameObject : collider?.gameObject;
-		public Transform transform => gameObject?.transform;
 	}
 
 	public class Rigidbody : Component
@@ -60,39 +35,26 @@ namespace UnityEngine
 		public bool useGravity = true;
 		public float mass = 1f;
 		public float drag;
-		public float angularDrag = 0.05f;
 		internal Vector3 pendingVelocityChange;
 
-		public Vector3 position { get => transform.position; set => transform.position = value; }
-
 		// A force acts over one fixed step (Time.fixedDeltaTime) at the next physics step.
-		public void AddForce(Vector3 force) => AddForce(force, ForceMode.Force);
-		public void AddForce(Vector3 force, ForceMode mode)
+		public void AddForce(Vector3 force)
 		{
 			if (isKinematic) return;
 			float m = mass > 0f ? mass : 1f;
-			switch (mode)
-			{
-				case ForceMode.Force: pendingVelocityChange += force / m * Time.fixedDeltaTime; break;
-				case ForceMode.Acceleration: pendingVelocityChange += force * Time.fixedDeltaTime; break;
-				case ForceMode.Impulse: pendingVelocityChange += force / m; break;
-				case ForceMode.VelocityChange: pendingVelocityChange += force; break;
-			}
+			pendingVelocityChange += force / m * Time.fixedDeltaTime;
 		}
-		public void AddForce(float x, float y, float z) => AddForce(new Vector3(x, y, z), ForceMode.Force);
-		public void AddForce(float x, float y, float z, ForceMode mode) => AddForce(new Vector3(x, y, z), mode);
+		public void AddForce(float x, float y, float z) => AddForce(new Vector3(x, y, z));
 
 		// Pushes away from the explosion, weaker with distance, nothing beyond the radius.
-		public void AddExplosionForce(float explosionForce, Vector3 explosionPosition, float explosionRadius) => AddExplosionForce(explosionForce, explosionPosition, explosionRadius, 0f, ForceMode.Force);
-		public void AddExplosionForce(float explosionForce, Vector3 explosionPosition, float explosionRadius, float upwardsModifier) => AddExplosionForce(explosionForce, explosionPosition, explosionRadius, upwardsModifier, ForceMode.Force);
-		public void AddExplosionForce(float explosionForce, Vector3 explosionPosition, float explosionRadius, float upwardsModifier, ForceMode mode)
+		public void AddExplosionForce(float explosionForce, Vector3 explosionPosition, float explosionRadius, float upwardsModifier)
 		{
 			Vector3 from = explosionPosition - new Vector3(0f, upwardsModifier, 0f);
 			Vector3 dir = transform.position - from;
 			float dist = dir.magnitude;
 			if (explosionRadius > 0f && dist > explosionRadius) return;
 			float strength = explosionRadius > 0f ? explosionForce * (1f - dist / explosionRadius) : explosionForce;
-			AddForce((dist > 1e-5f ? dir / dist : Vector3.up) * strength, mode);
+			AddForce((dist > 1e-5f ? dir / dist : Vector3.up) * strength);
 		}
 
 		internal override void EngineCloned(Component original) => pendingVelocityChange = Vector3.zero;
@@ -115,15 +77,6 @@ namespace UnityEngine
 				return null;
 			}
 		}
-
-		public Bounds bounds
-		{
-			get
-			{
-				Physics.Shape s = Physics.ShapeOf(this);
-				return new Bounds(s.center, s.half * 2f);
-			}
-		}
 	}
 
 	public class BoxCollider : Collider
@@ -140,9 +93,7 @@ namespace UnityEngine
 
 	public static class Physics
 	{
-		public const int IgnoreRaycastLayer = 4;
 		public const int DefaultRaycastLayers = -5;
-		public const int AllLayers = -1;
 		public static Vector3 gravity = new Vector3(0f, -9.81f, 0f);
 		public static bool queriesHitTriggers = true;
 
@@ -193,7 +144,7 @@ namespace UnityEngine
 		static float Sweep(Shape a, Vector3 d, Shape b)
 		{
 			if (a.sphere && b.sphere) return RaySphere(a.center, d, b.center, a.radius + b.radius, 1f);
-			return RayBox(a.center, d, b.center, a.half + b.half, 1f, out _);
+			return RayBox(a.center, d, b.center, a.half + b.half, 1f);
 		}
 
 		static float RaySphere(Vector3 o, Vector3 d, Vector3 c, float r, float tMax)
@@ -208,10 +159,9 @@ namespace UnityEngine
 			return t >= 0f && t <= tMax ? t : -1f;
 		}
 
-		static float RayBox(Vector3 o, Vector3 d, Vector3 c, Vector3 h, float tMax, out Vector3 normal)
+		static float RayBox(Vector3 o, Vector3 d, Vector3 c, Vector3 h, float tMax)
 		{
 			float tEnter = float.NegativeInfinity, tExit = float.PositiveInfinity;
-			normal = Vector3.zero;
 			for (int i = 0; i < 3; i++)
 			{
 				float lo = c[i] - h[i], hi = c[i] + h[i];
@@ -221,14 +171,8 @@ namespace UnityEngine
 					continue;
 				}
 				float t1 = (lo - o[i]) / d[i], t2 = (hi - o[i]) / d[i];
-				float sign = -1f;
-				if (t1 > t2) { float tmp = t1; t1 = t2; t2 = tmp; sign = 1f; }
-				if (t1 > tEnter)
-				{
-					tEnter = t1;
-					normal = Vector3.zero;
-					normal[i] = sign;
-				}
+				if (t1 > t2) { float tmp = t1; t1 = t2; t2 = tmp; }
+				if (t1 > tEnter) tEnter = t1;
 				tExit = Math.Min(tExit, t2);
 				if (tEnter > tExit) return -1f;
 			}
@@ -241,17 +185,7 @@ namespace UnityEngine
 
 		// ---- Raycasts (they hit triggers too, and not colliders the ray starts inside) ----
 
-		public static bool Raycast(Vector3 origin, Vector3 direction) => Raycast(origin, direction, out _, Mathf.Infinity, DefaultRaycastLayers);
-		public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance) => Raycast(origin, direction, out _, maxDistance, DefaultRaycastLayers);
-		public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance, int layerMask) => Raycast(origin, direction, out _, maxDistance, layerMask);
-		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo) => Raycast(origin, direction, out hitInfo, Mathf.Infinity, DefaultRaycastLayers);
-		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance) => Raycast(origin, direction, out hitInfo, maxDistance, DefaultRaycastLayers);
-		public static bool Raycast(Ray ray) => Raycast(ray.origin, ray.direction, out _, Mathf.Infinity, DefaultRaycastLayers);
-		public static bool Raycast(Ray ray, float maxDistance) => Raycast(ray.origin, ray.direction, out _, maxDistance, DefaultRaycastLayers);
-		public static bool Raycast(Ray ray, float maxDistance, int layerMask) => Raycast(ray.origin, ray.direction, out _, maxDistance, layerMask);
 		public static bool Raycast(Ray ray, out RaycastHit hitInfo) => Raycast(ray.origin, ray.direction, out hitInfo, Mathf.Infinity, DefaultRaycastLayers);
-		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance) => Raycast(ray.origin, ray.direction, out hitInfo, maxDistance, DefaultRaycastLayers);
-		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance, int layerMask) => Raycast(ray.origin, ray.direction, out hitInfo, maxDistance, layerMask);
 
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance, int layerMask)
 		{
@@ -266,22 +200,20 @@ namespace UnityEngine
 				if (c.isTrigger && !queriesHitTriggers) continue;
 				Shape s = ShapeOf(c);
 				float t;
-				Vector3 normal;
 				if (s.sphere)
 				{
 					if ((origin - s.center).sqrMagnitude <= s.radius * s.radius) continue;
 					t = RaySphere(origin, dir, s.center, s.radius, maxDistance);
-					normal = t >= 0f ? (origin + dir * t - s.center).normalized : Vector3.zero;
 				}
 				else
 				{
 					Vector3 o = origin - s.center;
 					if (Math.Abs(o.x) <= s.half.x && Math.Abs(o.y) <= s.half.y && Math.Abs(o.z) <= s.half.z) continue;
-					t = RayBox(origin, dir, s.center, s.half, maxDistance, out normal);
+					t = RayBox(origin, dir, s.center, s.half, maxDistance);
 				}
 				if (t < 0f || t >= best) continue;
 				best = t;
-				hitInfo = new RaycastHit { point = origin + dir * t, normal = normal, distance = t, collider = c };
+				hitInfo = new RaycastHit { collider = c };
 			}
 			return best < float.PositiveInfinity;
 		}
@@ -371,7 +303,7 @@ namespace UnityEngine
 						touched.Add(key);
 						if (contacts.ContainsKey(key)) continue;
 						contacts[key] = (a, b);
-						Fire(a, b, trigger, rb.velocity - (other != null ? other.velocity : Vector3.zero));
+						Fire(a, b, trigger);
 					}
 				}
 			}
@@ -411,7 +343,6 @@ namespace UnityEngine
 					Collider a = colliders[ia], b = colliders[ib];
 					if (!Usable(a) || !Usable(b)) continue;
 					bool trigger = a.isTrigger || b.isTrigger;
-					Rigidbody other = owner[ib];
 					(int, int) key = Key(a, b);
 					touched.Add(key);
 					if (trigger)
@@ -420,19 +351,18 @@ namespace UnityEngine
 						t.position = expected;
 						if (contacts.ContainsKey(key)) continue;
 						contacts[key] = (a, b);
-						Fire(a, b, true, rb.velocity - (other != null ? other.velocity : Vector3.zero));
+						Fire(a, b, true);
 						continue;
 					}
 					float back = Math.Max(0f, when - Backoff / d.magnitude);
 					t.position = start + d * back;
-					Vector3 relative = rb.velocity - (other != null ? other.velocity : Vector3.zero);
 					rb.velocity = Vector3.zero;
 					rb.angularVelocity = Vector3.zero;
 					stopped = true;
 					if (!contacts.ContainsKey(key))
 					{
 						contacts[key] = (a, b);
-						Fire(a, b, false, relative);
+						Fire(a, b, false);
 					}
 					break;
 				}
@@ -449,7 +379,7 @@ namespace UnityEngine
 			}
 		}
 
-		static void Fire(Collider a, Collider b, bool trigger, Vector3 relativeVelocity)
+		static void Fire(Collider a, Collider b, bool trigger)
 		{
 			fired++;
 			Rigidbody ra = a.attachedRigidbody, rb = b.attachedRigidbody;
@@ -460,8 +390,8 @@ namespace UnityEngine
 			}
 			else
 			{
-				Send(a, ra, "OnCollisionEnter", new Collision { collider = b, rigidbody = rb, relativeVelocity = relativeVelocity });
-				Send(b, rb, "OnCollisionEnter", new Collision { collider = a, rigidbody = ra, relativeVelocity = -relativeVelocity });
+				Send(a, ra, "OnCollisionEnter", new Collision { collider = b, rigidbody = rb });
+				Send(b, rb, "OnCollisionEnter", new Collision { collider = a, rigidbody = ra });
 			}
 		}
 

@@ -24,43 +24,19 @@ namespace UnityEngine
 			}
 		}
 
-		// A copy of every pref: int, float or string values by key (sorted by key).
-		public static IDictionary<string, object> All
-		{
-			get
-			{
-				Load();
-				return new SortedDictionary<string, object>(values, System.StringComparer.Ordinal);
-			}
-		}
-
 		public static int GetInt(string key) => GetInt(key, 0);
 		public static int GetInt(string key, int defaultValue) { Load(); return values.TryGetValue(key, out object v) && v is int i ? i : defaultValue; }
-		public static float GetFloat(string key) => GetFloat(key, 0f);
-		public static float GetFloat(string key, float defaultValue) { Load(); return values.TryGetValue(key, out object v) && v is float f ? f : defaultValue; }
 		public static string GetString(string key) => GetString(key, "");
 		public static string GetString(string key, string defaultValue) { Load(); return values.TryGetValue(key, out object v) && v is string s ? s : defaultValue; }
 		public static bool HasKey(string key) { Load(); return values.ContainsKey(key); }
 
 		public static void SetInt(string key, int value) => Set(key, value);
-		public static void SetFloat(string key, float value) => Set(key, value);
 		public static void SetString(string key, string value) => Set(key, value ?? "");
 
 		public static void DeleteKey(string key)
 		{
 			Load();
 			values.Remove(key);
-			Write();
-		}
-		public static void DeleteAll()
-		{
-			Load();
-			values.Clear();
-			Write();
-		}
-		public static void Save()
-		{
-			Load();
 			Write();
 		}
 
