@@ -68,9 +68,11 @@ public class Chapterselection : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 
-		// Saved value n unlocks the first n levels. A missing key reads as 0, and 0 leaves
-		// the array as it already is, which is the initializer on first load; 12 or more (unlock-all
-		// stores 15) unlocks every icon.
+		// Saved value n unlocks the first n levels; level 1 is always unlocked, so a missing key is
+		// stored as 1 for GameWin to count on from; 12 or more (unlock-all stores 15) unlocks every icon.
+		if(PlayerPrefs.GetInt("archerylocks") <= 0){
+			PlayerPrefs.SetInt("archerylocks", 1);
+		}
 		int lockref=PlayerPrefs.GetInt("archerylocks");
 		if(lockref==1){
 			locks[0]=false;

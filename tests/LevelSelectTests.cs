@@ -37,6 +37,17 @@ public class LevelSelectTests
 	}
 
 	[Fact]
+	public void AFirstWinOnLevelOneOpensLevelTwo()
+	{
+		MenuPage.classicMode = false;
+		Game.Start("SelectLevel");
+		Assert.True(Shell.Find("lock2").activeSelf);
+		PlayerPrefs.SetInt("Level", 1);
+		Game.Do("load levelcomplete\nload SelectLevel");
+		Assert.False(Shell.Find("lock2").activeSelf);
+	}
+
+	[Fact]
 	public void DraggingScrollsWithinTheBoundsAndCoastsWithoutOpeningALevel()
 	{
 		Arcade(12);
