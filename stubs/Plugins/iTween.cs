@@ -101,10 +101,7 @@ public class iTween : MonoBehaviour {
 			break;
 		case Kind.Punch:
 			from = tr.localScale;
-			to = Vector3.zero;
-			if (args.Contains("x")) to.x = Num(args["x"]);
-			if (args.Contains("y")) to.y = Num(args["y"]);
-			if (args.Contains("z")) to.z = Num(args["z"]);
+			to = Asked(Vector3.zero);
 			break;
 		case Kind.Fade:
 			alpha = args.Contains("alpha") ? Num(args["alpha"]) : 0f;
