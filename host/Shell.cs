@@ -104,9 +104,9 @@ public static class Shell
 		Vector3 p = go.transform.position;
 		string s = string.Format(CultureInfo.InvariantCulture, "{0}: active={1} position=({2:0.###}, {3:0.###}, {4:0.###})", go.name, go.activeInHierarchy, p.x, p.y, p.z);
 		if (go.GetComponent<GUIText>() != null)
-			s += " text=\"" + go.GetComponent<GUIText>().text + "\"";
+			s += " text=\"" + go.GetComponent<GUIText>().text + "\" fontSize=" + go.GetComponent<GUIText>().fontSize;
 		if (go.GetComponent<Text>() != null)
-			s += " text=\"" + go.GetComponent<Text>().text + "\"";
+			s += " text=\"" + go.GetComponent<Text>().text + "\" color=" + go.GetComponent<Text>().color;
 		if (go.GetComponent<TextMesh>() != null)
 			s += " text=\"" + go.GetComponent<TextMesh>().text + "\"";
 		if (go.GetComponent<GUITexture>() != null)
@@ -117,9 +117,13 @@ public static class Shell
 			s += " renderer=" + (go.GetComponent<Renderer>().enabled ? "on" : "off");
 		if (go.GetComponent<Camera>() != null)
 			s += " camera=" + (go.GetComponent<Camera>().enabled ? "on" : "off");
+		if (go.tag == "MainCamera")
+			s += string.Format(CultureInfo.InvariantCulture, " listener volume={0:0.##}", AudioListener.volume);
 		AudioSource audio = go.GetComponent<AudioSource>();
 		if (audio != null)
-			s += " audio=" + (audio.clip != null ? audio.clip.name : "none") + (audio.isPlaying ? " playing" : " stopped");
+			s += " audio=" + (audio.clip != null ? audio.clip.name : "none") + (audio.isPlaying ? " playing" : " stopped") + string.Format(CultureInfo.InvariantCulture, " volume={0:0.##}", audio.volume);
+		if (go.GetComponent<NcParticleSystem>() != null)
+			s += " particles=" + (go.GetComponent<NcParticleSystem>().enabled ? "on" : "off");
 		if (go.GetComponent<Animation>() != null)
 			s += " animation=" + go.GetComponent<Animation>().LastPlayed;
 		if (go.GetComponent<Animator>() != null)

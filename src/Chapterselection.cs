@@ -487,77 +487,66 @@ public class Chapterselection : MonoBehaviour {
 					// 3, 5, 6, 7, 9, 10, 11, 13, 14, 15. Keep this mapping in step with
 					// GameController.
 					GameController.leveltoload=1;
-					PlayerPrefs.SetInt("Level",GameController.leveltoload);
 					Application.LoadLevel("upgrade");
 				}
 
 				if(clickedon=="icon2"&&locks[1]!=true){
 				GameController.leveltoload=2;
-				PlayerPrefs.SetInt("Level",GameController.leveltoload);
 				Application.LoadLevel("upgrade");
 				}
 
 				if(clickedon=="icon3"&&locks[2]!=true){
 				GameController.leveltoload=3;
-				PlayerPrefs.SetInt("Level",GameController.leveltoload);
 				Application.LoadLevel("upgrade");
 				}
 				
 				if(clickedon=="icon4"&&locks[3]!=true){
 				GameController.leveltoload=5;
-				PlayerPrefs.SetInt("Level",GameController.leveltoload);
 				Application.LoadLevel("upgrade");
 				}
 
 				if(clickedon=="icon5"&&locks[4]!=true){
 				GameController.leveltoload=6;
-				PlayerPrefs.SetInt("Level",GameController.leveltoload);
 				Application.LoadLevel("upgrade");
 				}
 				
 				if(clickedon=="icon6"&&locks[5]!=true){
 				GameController.leveltoload=7;
-				PlayerPrefs.SetInt("Level",GameController.leveltoload);
 				Application.LoadLevel("upgrade");
 				}
 
 				if(clickedon=="icon7"&&locks[6]!=true){
 				GameController.leveltoload=9;
-				PlayerPrefs.SetInt("Level",GameController.leveltoload);
 				Application.LoadLevel("upgrade");
 				}
 				
 				if(clickedon=="icon8"&&locks[7]!=true){
 				GameController.leveltoload=10;
-				PlayerPrefs.SetInt("Level",GameController.leveltoload);
 				Application.LoadLevel("upgrade");
 				}
 
 				if(clickedon=="icon9"&&locks[8]!=true){
 				GameController.leveltoload=11;
-				PlayerPrefs.SetInt("Level",GameController.leveltoload);
 				Application.LoadLevel("upgrade");
 				}
 
 				if(clickedon=="icon10"&&locks[9]!=true){
 				GameController.leveltoload=13;
-				PlayerPrefs.SetInt("Level",GameController.leveltoload);
 				Application.LoadLevel("upgrade");
 				}
 
 				if(clickedon=="icon11"&&locks[10]!=true){
 				GameController.leveltoload=14;
-				PlayerPrefs.SetInt("Level",GameController.leveltoload);
 				Application.LoadLevel("upgrade");
 
 				}
 				
 				if(clickedon=="icon12"&&locks[11]!=true){
 				GameController.leveltoload=15;
-				PlayerPrefs.SetInt("Level",GameController.leveltoload);
 				Application.LoadLevel("upgrade");
 				}
 				
+				PlayerPrefs.SetInt("Level",GameController.leveltoload);
 			}
 
 			// Reset on every release, so a later press that does not land on an icon cannot reuse
@@ -576,7 +565,7 @@ public class Chapterselection : MonoBehaviour {
 			// The back button is checked before the icon hit tests but does not return, so the
 			// rest of this block still runs this frame.
 			if(backbtn.GetScreenRect().Contains(Input.mousePosition)){
-				Application.LoadLevel("MenuPage");
+				Application.LoadLevel("menupage");
 			}
 
 			// Dragging only starts for presses between 20% and 75% of the screen height, so

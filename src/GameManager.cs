@@ -178,7 +178,7 @@ public class GameManager : MonoBehaviour {
     /// </summary>
     public void CheckLevelComplete()
     {
-        if (GameStateAt == GameState.AtLC || GameController.LEVELFAIL)
+        if (GameStateAt == GameState.AtLC || GameStateAt == GameState.AtLF || GameController.LEVELFAIL)
         {
             return;
         }

@@ -90,10 +90,11 @@ public class GameWin : MonoBehaviour {
 	void UnLockLevel ()
 	{
 		// Unlocks one more level only when the finished level is the highest one unlocked, so
-		// replaying earlier levels changes nothing; classic mode never unlocks.
-		if(PlayerPrefs.GetInt("Level")>=PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) && !MenuPage.classicMode)
+		// replaying earlier levels changes nothing; classic mode never unlocks. Time attack keeps its own count.
+		string unlockKey = MenuPage.timerModeBool ? gameEnum.TMLvlUnlocked : gameEnum.LevelsUnlocked;
+		if(PlayerPrefs.GetInt("Level")>=PlayerPrefs.GetInt(unlockKey) && !MenuPage.classicMode)
 		{
-			PlayerPrefs.SetInt(gameEnum.LevelsUnlocked,PlayerPrefs.GetInt(gameEnum.LevelsUnlocked)+1);
+			PlayerPrefs.SetInt(unlockKey,PlayerPrefs.GetInt(unlockKey)+1);
 		}
 	}
 	// Update is called once per frame

@@ -25,14 +25,17 @@ public class LevelEndTests
 	}
 
 	[Theory]
-	[InlineData(3, 3, false, 4)]
-	[InlineData(2, 3, false, 3)]
-	[InlineData(3, 3, true, 3)]
-	public void OnlyTheHighestLevelOutsideClassicUnlocksOneMore(int level, int unlocked, bool classic, int after)
+	[InlineData(3, 3, false, false, 4)]
+	[InlineData(2, 3, false, false, 3)]
+	[InlineData(3, 3, true, false, 3)]
+	[InlineData(4, 4, false, true, 5)]
+	public void OnlyTheHighestLevelOutsideClassicUnlocksOneMoreInItsMode(int level, int unlocked, bool classic, bool timer, int after)
 	{
 		MenuPage.classicMode = classic;
-		Game.Start("levelcomplete", () => { Prefs(unlocked, 0); PlayerPrefs.SetInt("Level", level); });
-		Assert.Equal(after, PlayerPrefs.GetInt(gameEnum.LevelsUnlocked));
+		MenuPage.timerModeBool = timer;
+		Game.Start("levelcomplete", () => { Prefs(unlocked, 0); PlayerPrefs.SetInt(gameEnum.TMLvlUnlocked, unlocked); PlayerPrefs.SetInt("Level", level); });
+		Assert.Equal(after, PlayerPrefs.GetInt(timer ? gameEnum.TMLvlUnlocked : gameEnum.LevelsUnlocked));
+		Assert.Equal(unlocked, PlayerPrefs.GetInt(timer ? gameEnum.LevelsUnlocked : gameEnum.TMLvlUnlocked));
 	}
 
 	[Fact]

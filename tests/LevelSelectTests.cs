@@ -108,6 +108,15 @@ public class LevelSelectTests
 	}
 
 	[Fact]
+	public void APaidUnlockAllOnThisPageOpensEveryLevel()
+	{
+		TimeAttack(3);
+		GoogleIABManager.CompletePurchaseForTest(InAppPurchaseManager.allSkus[6]);
+		Assert.Equal(15, PlayerPrefs.GetInt(gameEnum.TMLvlUnlocked));
+		Assert.Equal(15, PlayerPrefs.GetInt(gameEnum.LevelsUnlocked));
+	}
+
+	[Fact]
 	public void UnlockAllAsksBillingUnpaidAndEscapeOpensTheModePanel()
 	{
 		MenuPage.menuSelector = 0;

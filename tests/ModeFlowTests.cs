@@ -126,6 +126,15 @@ public class ModeFlowTests
 	}
 
 	[Fact]
+	public void ALevelFailedThroughGameManagerNoLongerCompletes()
+	{
+		PlayTests.Play(1, prefs: () => PlayerPrefs.SetInt(MyGamePrefs.SelectedMode, 1));
+		Game.Do("wait 1.2\nsend GameManager Load_ArcadeMode\nsend GameManager Call_LFDueToArrow\nwait 1\n" + PlayTests.Shot + "\nwait 4");
+		Assert.Equal(1, PlayerPrefs.GetInt("AppleShooted"));
+		Assert.Equal("InGame", Application.loadedLevelName);
+	}
+
+	[Fact]
 	public void PracticeMovesToTheNextDistanceAfterEachHitAndWraps()
 	{
 		Play(3);

@@ -31,6 +31,17 @@ public class PlayTests
 		Assert.Contains("animator=Base Layer.idle", Game.Show("bowarrow1"));
 	}
 
+	// The bow's state changes in the frame's animation step, so after any shot a tap during handDownAnim readies the next arrow.
+	[Fact]
+	public void ATapAfterTheSecondShotReadiesTheNextArrowAtOnce()
+	{
+		Play(2);
+		Game.Do(Shot + "\nwait 3\n" + Shot + "\nwait 0.05");
+		Assert.Contains("animator=Base Layer.handDownAnim", Game.Show("bowarrow1"));
+		Game.Do("click 600 400\nwait 0.1");
+		Assert.Contains("text=\"3\"", Game.Show("arrowcount"));
+	}
+
 	[Fact]
 	public void AnEarlyReleasePlaysWrongShootAndKeepsTheArrow()
 	{

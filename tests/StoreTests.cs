@@ -40,17 +40,14 @@ public class StoreTests
 	}
 
 	[Fact]
-	public void PaidNoAdsBowsAndLevelsAreRecorded()
+	public void PaidNoAdsAndBowsAreRecorded()
 	{
 		Game.Start("StorePage");
 		GoogleIABManager.CompletePurchaseForTest(InAppPurchaseManager.allSkus[0]);
 		GoogleIABManager.CompletePurchaseForTest(InAppPurchaseManager.allSkus[5]);
-		GoogleIABManager.CompletePurchaseForTest(InAppPurchaseManager.allSkus[6]);
 		Assert.Equal("true", PlayerPrefs.GetString(gameConfigs.NoAdsDone));
 		for (int b = 2; b <= 5; b++)
 			Assert.Equal("true", PlayerPrefs.GetString("Bow" + b + "Lock111111"));
-		Assert.Equal(15, PlayerPrefs.GetInt("archerylocks"));
-		Assert.Equal(15, PlayerPrefs.GetInt("TMLvlUnlocked"));
 		Assert.Equal(0, PlayerPrefs.GetInt("TotalScore"));
 	}
 }

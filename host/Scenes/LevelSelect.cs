@@ -19,6 +19,7 @@ public static partial class Scenes
 	static void TimeModeLevels()
 	{
 		Sound(Orthographic().gameObject, "MenuMusic", true);
+		Obj("InAppPurchaseManager").AddComponent<InAppPurchaseManager>();
 		TMLVScript t = Obj("TMLVScript").AddComponent<TMLVScript>();
 		GameObject root = t.gameObject;
 		t.ScreenWidth = W;

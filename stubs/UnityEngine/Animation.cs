@@ -46,7 +46,7 @@ namespace UnityEngine
 
 		static string Full(string state) => state == null ? null : (state.IndexOf('.') >= 0 ? state : "Base Layer." + state);
 
-		// fromState null = from any state. Taken when the bool parameter equals value (checked each frame and on SetBool).
+		// fromState null = from any state. Taken when the bool parameter equals value (checked each frame).
 		public void AddTransition(string fromState, string param, bool value, string toState) =>
 			transitions.Add(new Transition { from = Full(fromState), param = param, value = value, to = Full(toState) });
 
@@ -73,28 +73,22 @@ namespace UnityEngine
 
 		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) => new AnimatorStateInfo { fullName = current };
 
-		public void SetBool(string name, bool value) { parameters[name] = value; if (isActiveAndEnabled) Evaluate(false); }
+		public void SetBool(string name, bool value) => parameters[name] = value;
 		public bool GetBool(string name) => parameters.TryGetValue(name, out object v) && v is bool b && b;
 
+		// Unity's animation step, after the scripts' Update: at most one transition a frame.
 		internal void Tick(double dt)
 		{
 			timeInState += dt * speed;
-			Evaluate(true);
-		}
-
-		void Evaluate(bool timed)
-		{
-			for (int step = 0; step < 8; step++)
+			foreach (Transition t in transitions)
 			{
-				Transition next = null;
-				foreach (Transition t in transitions)
+				if (t.to == current || (t.from != null && t.from != current)) continue;
+				if (t.seconds >= 0f ? timeInState + 1e-6 >= t.seconds : GetBool(t.param) == t.value)
 				{
-					if (t.to == current || (t.from != null && t.from != current)) continue;
-					if (t.seconds >= 0f ? (timed && timeInState + 1e-6 >= t.seconds) : GetBool(t.param) == t.value) { next = t; break; }
+					current = t.to;
+					timeInState = 0;
+					return;
 				}
-				if (next == null) return;
-				current = next.to;
-				timeInState = 0;
 			}
 		}
 
