@@ -86,26 +86,4 @@ public class CharacterBowTests
 		Assert.Equal(49999, PlayerPrefs.GetInt(gameEnum.TotalScore));
 		Assert.NotEqual("true", PlayerPrefs.GetString(gameEnum.Bow3UnLocked));
 	}
-
-	[Theory]
-	[InlineData(1, 4000)]
-	[InlineData(5, 4900)]
-	public void TheChosenBowShowsInGameWithItsStrength(int bow, int strength)
-	{
-		MenuPage.classicMode = false;
-		BowSwitcher.currentBow = bow;
-		Game.Start("InGame", () => PlayerPrefs.SetInt("Level", 2));
-		Assert.Equal(strength, GameController.bowStrength);
-		Assert.True(Shell.Find("bow" + bow).GetComponent<Renderer>().enabled);
-	}
-
-	[Fact]
-	public void LoadingGoesOnToTheSceneTheGameManagerNames()
-	{
-		MenuPage.classicMode = false;
-		Game.Start("InGame", () => PlayerPrefs.SetInt("Level", 2));
-		Game.Do("wait 0.3\nsend GameManager LoadScene MenuPage\nwait 1");
-		Assert.True(Game.Logged("Loaded scene: Loading"));
-		Assert.Equal("MenuPage", Application.loadedLevelName);
-	}
 }

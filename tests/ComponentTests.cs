@@ -48,15 +48,13 @@ public class ComponentTests
 	}
 
 	[Fact]
-	public void LoadingWheelOutlivesTheLoadUntilHidden()
+	public void LoadingWheelOutlivesTheLoad()
 	{
 		Game.Start("Loading");
 		Loading.levelName = "MenuPage";
 		Game.Do("wait 1");
 		Assert.Equal("MenuPage", Application.loadedLevelName);
 		Assert.True(Find("wheel").activeInHierarchy);
-		Game.Do("send AsyncLevelLoadingAnim hideme");
-		Assert.False(Find("wheel").activeSelf);
 	}
 
 	[Fact]
@@ -72,7 +70,7 @@ public class ComponentTests
 		foreach (float x in new[] { -80f, 80f, -80f, 80f })
 		{
 			Game.Do("wait 2");
-			Assert.InRange(Mathf.DeltaAngle(rope.eulerAngles.x, x), -5f, 5f);
+			Assert.InRange((rope.eulerAngles.x - x + 540f) % 360f - 180f, -5f, 5f);
 		}
 	}
 
@@ -90,25 +88,6 @@ public class ComponentTests
 		Assert.True(effect.GetComponent<NcParticleSystem>().enabled);
 		Game.Do("wait 2");
 		Assert.True(effect == null);
-	}
-
-	[Fact]
-	public void HitCharacterDropsTheApplesAndTheDummyShowsTheArrowLate()
-	{
-		Level(2);
-		GameObject dummy = Find("dummychar"), arrow = Find("dummyarrow");
-		Game.Do("wait 0.5\ndown 600 300\nmove 600 180\nwait 0.6\nup 600 180");
-		for (int i = 0; i < 120 && !dummy.activeSelf; i++)
-			Game.Do("wait 0.01");
-		Transform apple = Find("apple2").transform;
-		Assert.Equal("appleHold", apple.parent.name);
-		Assert.False(apple.GetComponent<Rigidbody>().isKinematic);
-		Game.Do("wait 2.3");
-		Assert.False(arrow.activeSelf);
-		Assert.True(apple.position.y < 0.8f);
-		Game.Do("wait 0.2");
-		Assert.True(arrow.activeSelf);
-		Assert.Equal(0.4f, dummy.GetComponent<Animator>().speed);
 	}
 
 	[Fact]

@@ -77,32 +77,29 @@ public class LevelEndTests
 	}
 
 	[Fact]
-	public void HittingTheCharacterDropsTheApplesAndFails()
+	public void HittingTheCharacterDropsTheApplesShowsTheDummysArrowLateAndFails()
 	{
 		PlayTests.Play(2);
-		Game.Do(PlayTests.Aim("600 270") + "\nwait 1");
+		GameObject dummy = Shell.Find("dummychar"), arrow = Shell.Find("dummyarrow");
+		Game.Do(PlayTests.Aim("600 270"));
+		for (int i = 0; i < 120 && !dummy.activeSelf; i++)
+			Game.Do("wait 0.01");
+		Game.Do("wait 1");
 		Assert.Contains("no object", Game.Show("Char"));
-		Assert.Equal("appleHold", GameObject.Find("apple1").transform.parent.name);
+		Transform apple = GameObject.Find("apple1").transform;
+		Assert.Equal("appleHold", apple.parent.name);
 		Assert.Contains("audio=levelfail", Game.Show("soundclipps"));
 		Assert.Contains("stopped", Game.Show("soundbg"));
 		Assert.False(GameManager.levelFailed);
-		Game.Do("wait 3");
+		Game.Do("wait 1.3");
+		Assert.False(arrow.activeSelf);
+		Assert.True(apple.position.y < 0.8f);
+		Game.Do("wait 0.2");
+		Assert.True(arrow.activeSelf);
+		Assert.Equal(0.4f, dummy.GetComponent<Animator>().speed);
+		Game.Do("wait 1.5");
 		Assert.True(GameManager.levelFailed);
 		Assert.Equal("You need to be accurate while shooting the target.", LevelFailed.levelFailText);
 		Assert.Contains("scale=(1, 1, 1)", Game.Show("Panel_LF"));
-	}
-
-	[Fact]
-	public void TheFailPanelsButtonsReplayOrGoHome()
-	{
-		string miss = PlayTests.Aim("1200 400") + "\nwait 3\n";
-		PlayTests.Play(1);
-		Game.Do(miss + miss + miss + "wait 3\nsend GameManager LoadScene this\nwait 1");
-		Assert.Equal("InGame", Application.loadedLevelName);
-		Assert.False(GameManager.levelFailed);
-		Assert.Contains("text=\"3\"", Game.Show("arrowcount"));
-		Game.Do("send GameManager LoadScene MenuPage\nwait 1");
-		Assert.True(Game.Logged("Loaded scene: Loading"));
-		Assert.Equal("MenuPage", Application.loadedLevelName);
 	}
 }

@@ -97,7 +97,11 @@ public class OtherProjectsTests
 		GameObject cam = null;
 		Build(() => cam = new GameObject("cam"));
 		cam.AddComponent<MoveCamera>();
-		Game.Do("key UpArrow\nkey RightArrow\nkey LeftControl");
+		Game.Do("key UpArrow");
+		Assert.True(Vector3.Distance(new Vector3(-0.05f, 0f, 0f), cam.transform.position) < 1e-4f);
+		Game.Do("key RightArrow");
+		Assert.True(Vector3.Distance(new Vector3(-0.05f, 0f, 0.05f), cam.transform.position) < 1e-4f);
+		Game.Do("key LeftControl");
 		Assert.True(Vector3.Distance(new Vector3(-0.05f, 0.05f, 0.05f), cam.transform.position) < 1e-4f);
 	}
 
@@ -125,7 +129,7 @@ public class OtherProjectsTests
 	[Fact]
 	public void RandomizeStringsShufflesACopy()
 	{
-		string[] names = Enumerable.Range(0, 20).Select(i => "s" + i).ToArray(), copy = (string[])names.Clone();
+		string[] names = Enumerable.Range(0, 20).Select(i => "s" + i.ToString("00")).ToArray(), copy = (string[])names.Clone();
 		string[] shuffled = Shuffle(names);
 		Assert.Equal(copy, names);
 		Assert.NotEqual(names, shuffled);

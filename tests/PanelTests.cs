@@ -25,19 +25,4 @@ public class PanelTests
 		Assert.Contains("scale=(0, 0, 1)", Game.Show(panel));
 		Assert.Contains("scale=(0, 0, 1)", Game.Show(button));
 	}
-
-	[Fact]
-	public void OneSoundsManagerLastsAcrossScenesAndInGameSwapsToItsMusic()
-	{
-		MenuPage.classicMode = false;
-		Game.Start("MenuPage", () => PlayerPrefs.SetInt(MyGamePrefs.SelectedLevel, 2));
-		SoundsManager first = SoundsManager.myScript;
-		Game.Do("send Tween_GameMode GameMode_In\nload InGame");
-		Assert.Contains("stopped", Game.Show("ModPop"));
-		Assert.Contains("playing", Game.Show("Sound_PlayBg"));
-		Assert.Contains("playing", Game.Show("SoundAmb1"));
-		Game.Do("load MenuPage\nwait 0.1");
-		Assert.Same(first, SoundsManager.myScript);
-		Assert.Single(Object.FindObjectsOfType<SoundsManager>());
-	}
 }

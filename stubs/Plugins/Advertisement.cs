@@ -12,10 +12,9 @@ namespace UnityEngine.Advertisements {
 		public static bool IsReady() { return true; }
 
 		public static void Show() { Debug.Log("Advertisement: interstitial shown"); }
-		public static void Show(string placementId) { Debug.Log("Advertisement: interstitial shown"); }
 
 		public static void Show(string placementId, ShowOptions options) {
-			if (options == null || options.resultCallback == null) { Show(placementId); return; }
+			if (options == null || options.resultCallback == null) { Show(); return; }
 			Debug.Log("Advertisement: rewarded video " + (placementId ?? "") + " played to the end");
 			options.resultCallback(ShowResult.Finished);
 		}

@@ -30,7 +30,6 @@ namespace UnityEngine
 	public class Rigidbody : Component
 	{
 		public Vector3 velocity;
-		public Vector3 angularVelocity;
 		public bool isKinematic;
 		public bool useGravity = true;
 		public float mass = 1f;
@@ -95,7 +94,6 @@ namespace UnityEngine
 	{
 		public const int DefaultRaycastLayers = -5;
 		public static Vector3 gravity = new Vector3(0f, -9.81f, 0f);
-		public static bool queriesHitTriggers = true;
 
 		const float Skin = 0.01f;
 		const float Backoff = 0.001f;
@@ -197,7 +195,6 @@ namespace UnityEngine
 			{
 				if (!(comp is Collider c) || !Usable(c)) continue;
 				if (((1 << c.gameObject.layer) & layerMask) == 0) continue;
-				if (c.isTrigger && !queriesHitTriggers) continue;
 				Shape s = ShapeOf(c);
 				float t;
 				if (s.sphere)
@@ -313,8 +310,6 @@ namespace UnityEngine
 			{
 				if (rb.isKinematic || (fired != firedAtStart && !BodyUsable(rb))) continue;
 				Transform t = rb.transform;
-				if (rb.angularVelocity.sqrMagnitude > 1e-12f)
-					t.rotation = Quaternion.AngleAxis(rb.angularVelocity.magnitude * dt * Mathf.Rad2Deg, rb.angularVelocity) * t.rotation;
 				Vector3 d = rb.velocity * dt;
 				if (d.sqrMagnitude < 1e-14f) continue;
 				Vector3 start = t.position;
@@ -357,7 +352,6 @@ namespace UnityEngine
 					float back = Math.Max(0f, when - Backoff / d.magnitude);
 					t.position = start + d * back;
 					rb.velocity = Vector3.zero;
-					rb.angularVelocity = Vector3.zero;
 					stopped = true;
 					if (!contacts.ContainsKey(key))
 					{
