@@ -37,7 +37,7 @@ namespace UnityEngine
 		}
 
 		public float speed = 1f;
-		Dictionary<string, object> parameters = new Dictionary<string, object>();
+		Dictionary<string, bool> parameters = new Dictionary<string, bool>();
 		List<Transition> transitions = new List<Transition>();
 		string current = "";
 		double timeInState;
@@ -74,7 +74,6 @@ namespace UnityEngine
 		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) => new AnimatorStateInfo { fullName = current };
 
 		public void SetBool(string name, bool value) => parameters[name] = value;
-		public bool GetBool(string name) => parameters.TryGetValue(name, out object v) && v is bool b && b;
 
 		// Unity's animation step, after the scripts' Update: at most one transition a frame.
 		internal void Tick(double dt)
@@ -83,7 +82,7 @@ namespace UnityEngine
 			foreach (Transition t in transitions)
 			{
 				if (t.to == current || (t.from != null && t.from != current)) continue;
-				if (t.seconds >= 0f ? timeInState + 1e-6 >= t.seconds : GetBool(t.param) == t.value)
+				if (t.seconds >= 0f ? timeInState + 1e-6 >= t.seconds : parameters.GetValueOrDefault(t.param) == t.value)
 				{
 					current = t.to;
 					timeInState = 0;
@@ -94,7 +93,7 @@ namespace UnityEngine
 
 		internal override void EngineCloned(Component original)
 		{
-			parameters = new Dictionary<string, object>(parameters);
+			parameters = new Dictionary<string, bool>(parameters);
 			transitions = new List<Transition>(transitions);
 		}
 	}
