@@ -77,7 +77,7 @@ public static partial class Scenes
 		Tween_Credits c = Obj("Tween_Credits").AddComponent<Tween_Credits>();
 		c.AlphaBG = alpha;
 		c.Panel_Pack = UIImage("Panel_Credits", c.gameObject, 0f).gameObject;
-		UIText("Text_Credits", c.Panel_Pack, "Apple Shooter").gameObject.AddComponent<ColorChange>().Is_Text = true;
+		UIText("Text_Credits", c.Panel_Pack, "Archery").gameObject.AddComponent<ColorChange>().Is_Text = true;
 		c.Btn_Close = UIImage("Btn_CloseCredits", c.gameObject, 0f).gameObject;
 	}
 

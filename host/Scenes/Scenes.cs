@@ -149,7 +149,7 @@ public static partial class Scenes
 	static void GameConfigs()
 	{
 		gameConfigs c = Obj("gameConfigs").AddComponent<gameConfigs>();
-		c.gameName = "Apple Shooter";
+		c.gameName = "Archery";
 		c.description = "Shoot the apples off without hitting the man. Can you clear every level?";
 	}
 }
