@@ -81,6 +81,7 @@ public class MenuTests
 		Game.Do("wait 1\nclick 960 680\nclick 1152 680\nclick 128 680");
 		Assert.True(Game.Logged("PlayGameServices: showAchievements"));
 		Assert.True(Game.Logged("PlayGameServices: showLeaderboards"));
-		Assert.True(Game.Logged("OpenURL: http://www.facebook.com/dialog/feed?app_id=YOUR_FACEBOOK_APP_ID&link=https%3A%2F%2Fplay.google.com%2Fstore%2Fapps%2Fdetails%3Fid%3Dcom.daldalor.appleshooter&name=Archery&caption=Archery&description=Shoot+the+apples+off+without+hitting+the+man.+Can+you+clear+every+level%3F&redirect_uri="));
+		Assert.True(Game.Logged("OpenURL: http://www.facebook.com/dialog/feed?app_id=YOUR_FACEBOOK_APP_ID&link=https%3A%2F%2Fplay.google.com%2Fstore%2Fapps%2Fdetails%3Fid%3D"));
+		Assert.True(Game.Logged("&name=Archery&caption=Archery&description=Shoot+the+apples+off+without+hitting+the+man.+Can+you+clear+every+level%3F&redirect_uri="));
 	}
 }

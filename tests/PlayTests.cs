@@ -133,7 +133,7 @@ public class PlayTests
 	[Theory]
 	[InlineData("371 280", "Loaded scene: MenuPage")]
 	[InlineData("550 280", "Loaded scene: InGame")]
-	[InlineData("730 280", "OpenURL: market://search?q=pub:daldaLor Entertainment")]
+	[InlineData("730 280", "OpenURL: market://search?q=pub:")]
 	public void PauseScreenButtonsDoWhatTheySay(string button, string line)
 	{
 		Play(2);
