@@ -303,9 +303,8 @@ public class Chapterselection : MonoBehaviour {
 
 		lock2 = GameObject.Find ("lock2").GetComponent<GUITexture> ();
 		lock2.pixelInset = new Rect (0, 0, Screen.width*0.08f, Screen.width*0.12f);
-		// The lock position is set before parenting, so it is in screen-space viewport units, not
-		// an offset from the icon.
-		lock2.transform.position = new Vector3 (0.1f, 0f,0.2f);
+		// Each padlock sits on its own icon, 0.1 right of the icon's corner and in front of it.
+		lock2.transform.position = icon2.transform.position + new Vector3 (0.1f, 0f,0.1f);
 		lock2.transform.parent=icon2.transform;
 		// A padlock shows only while its level is locked. Icon 1 has no padlock.
 		lock2.gameObject.SetActive(locks[1]);
@@ -317,7 +316,7 @@ public class Chapterselection : MonoBehaviour {
 
 		lock3 = GameObject.Find ("lock3").GetComponent<GUITexture> ();
 		lock3.pixelInset = new Rect (0, 0, Screen.width*0.08f, Screen.width*0.12f);
-		lock3.transform.position = new Vector3 (0.1f, 0f,0.2f);
+		lock3.transform.position = icon3.transform.position + new Vector3 (0.1f, 0f,0.1f);
 		lock3.transform.parent=icon3.transform;
 		lock3.gameObject.SetActive(locks[2]);
 
@@ -328,7 +327,7 @@ public class Chapterselection : MonoBehaviour {
 
 		lock4 = GameObject.Find ("lock4").GetComponent<GUITexture> ();
 		lock4.pixelInset = new Rect (0, 0, Screen.width*0.08f, Screen.width*0.12f);
-		lock4.transform.position = new Vector3 (0.1f, 0f,0.2f);
+		lock4.transform.position = icon4.transform.position + new Vector3 (0.1f, 0f,0.1f);
 		lock4.transform.parent=icon4.transform;
 		lock4.gameObject.SetActive(locks[3]);
 
@@ -339,7 +338,7 @@ public class Chapterselection : MonoBehaviour {
 
 		lock5 = GameObject.Find ("lock5").GetComponent<GUITexture> ();
 		lock5.pixelInset = new Rect (0, 0, Screen.width*0.08f, Screen.width*0.12f);
-		lock5.transform.position = new Vector3 (0.1f, 0f,0.2f);
+		lock5.transform.position = icon5.transform.position + new Vector3 (0.1f, 0f,0.1f);
 		lock5.transform.parent=icon5.transform;
 		lock5.gameObject.SetActive(locks[4]);
 
@@ -350,7 +349,7 @@ public class Chapterselection : MonoBehaviour {
 
 		lock6 = GameObject.Find ("lock6").GetComponent<GUITexture> ();
 		lock6.pixelInset = new Rect (0, 0, Screen.width*0.08f, Screen.width*0.12f);
-		lock6.transform.position = new Vector3 (0.1f, 0f,0.2f);
+		lock6.transform.position = icon6.transform.position + new Vector3 (0.1f, 0f,0.1f);
 		lock6.transform.parent=icon6.transform;
 		lock6.gameObject.SetActive(locks[5]);
 
@@ -361,7 +360,7 @@ public class Chapterselection : MonoBehaviour {
 
 		lock7 = GameObject.Find ("lock7").GetComponent<GUITexture> ();
 		lock7.pixelInset = new Rect (0, 0, Screen.width*0.08f, Screen.width*0.12f);
-		lock7.transform.position = new Vector3 (0.1f, 0f,0.2f);
+		lock7.transform.position = icon7.transform.position + new Vector3 (0.1f, 0f,0.1f);
 		lock7.transform.parent=icon7.transform;
 		lock7.gameObject.SetActive(locks[6]);
 
@@ -372,7 +371,7 @@ public class Chapterselection : MonoBehaviour {
 
 		lock8 = GameObject.Find ("lock8").GetComponent<GUITexture> ();
 		lock8.pixelInset = new Rect (0, 0, Screen.width*0.08f, Screen.width*0.12f);
-		lock8.transform.position = new Vector3 (0.1f, 0f,0.2f);
+		lock8.transform.position = icon8.transform.position + new Vector3 (0.1f, 0f,0.1f);
 		lock8.transform.parent=icon8.transform;
 		lock8.gameObject.SetActive(locks[7]);
 
@@ -383,7 +382,7 @@ public class Chapterselection : MonoBehaviour {
 
 		lock9 = GameObject.Find ("lock9").GetComponent<GUITexture> ();
 		lock9.pixelInset = new Rect (0, 0, Screen.width*0.08f, Screen.width*0.12f);
-		lock9.transform.position = new Vector3 (0.1f, 0f,0.2f);
+		lock9.transform.position = icon9.transform.position + new Vector3 (0.1f, 0f,0.1f);
 		lock9.transform.parent=icon9.transform;
 		lock9.gameObject.SetActive(locks[8]);
 
@@ -394,7 +393,7 @@ public class Chapterselection : MonoBehaviour {
 
 		lock10 = GameObject.Find ("lock10").GetComponent<GUITexture> ();
 		lock10.pixelInset = new Rect (0, 0, Screen.width*0.08f, Screen.width*0.12f);
-		lock10.transform.position = new Vector3 (0.1f, 0f,0.2f);
+		lock10.transform.position = icon10.transform.position + new Vector3 (0.1f, 0f,0.1f);
 		lock10.transform.parent=icon10.transform;
 		lock10.gameObject.SetActive(locks[9]);
 
@@ -405,7 +404,7 @@ public class Chapterselection : MonoBehaviour {
 
 		lock11 = GameObject.Find ("lock11").GetComponent<GUITexture> ();
 		lock11.pixelInset = new Rect (0, 0, Screen.width*0.08f, Screen.width*0.12f);
-		lock11.transform.position = new Vector3 (0.1f, 0f,0.2f);
+		lock11.transform.position = icon11.transform.position + new Vector3 (0.1f, 0f,0.1f);
 		lock11.transform.parent=icon11.transform;
 		lock11.gameObject.SetActive(locks[10]);
 
@@ -416,7 +415,7 @@ public class Chapterselection : MonoBehaviour {
 
 		lock12 = GameObject.Find ("lock12").GetComponent<GUITexture> ();
 		lock12.pixelInset = new Rect (0, 0, Screen.width*0.08f, Screen.width*0.12f);
-		lock12.transform.position = new Vector3 (0.1f, 0f,0.2f);
+		lock12.transform.position = icon12.transform.position + new Vector3 (0.1f, 0f,0.1f);
 		lock12.transform.parent=icon12.transform;
 		lock12.gameObject.SetActive(locks[11]);
 			

@@ -48,8 +48,8 @@ public class DailyReward : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Compares whole days since PlayDate. Under 1 day keeps the streak, exactly 1 day advances it,
-	/// 2 or more restarts it at day 1.
+	/// Compares calendar days since PlayDate. The same day keeps the streak, the next day advances
+	/// it, 2 or more days later restarts it at day 1.
 	/// </summary>
 	public void dayCheck(){
 		//checking the last day the game was played
@@ -64,8 +64,8 @@ public class DailyReward : MonoBehaviour {
 		Debug.Log ("LastDay: " + LastDay);
 		Debug.Log ("CurrDay: " + currDay);
 
-		//get the different between last day and today
-		TimeSpan differenceDate = currDay.Subtract (LastDay);
+		//get the different between last day and today, in calendar days
+		TimeSpan differenceDate = currDay.Date.Subtract (LastDay.Date);
 
 		// The panel shows only while today's reward is unclaimed.
 		if (differenceDate.Days < 1 && PlayerPrefs.GetInt ("RewardClaimed") == 0) {

@@ -779,6 +779,11 @@ public class GameController : MonoBehaviour {
 			Destroy(GameObject.Find("arr(Clone)"));
 			Debug.Log ("Check LevelFail");			
 		}
+		// A shot that completed the level is no fail.
+		if(LEVELCOMPLETE)
+		{
+			return;
+		}
 
 		// One or fewer arrows left at this check means the shot just fired was the last. levelFail
 		// then stays true and blocks further aiming.

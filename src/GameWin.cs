@@ -82,7 +82,7 @@ public class GameWin : MonoBehaviour {
 		Debug.Log ("LevelComplete");
 		iTween.MoveTo(title.gameObject, iTween.Hash("x", 0.36, "time", 0.1, "delay", 0.4, "easetype", "spring"));
 		iTween.MoveTo(homeGui2.gameObject, iTween.Hash("x", 0.30, "time", 0.1, "delay", 0.4, "easetype", "spring"));
-		iTween.FadeTo(boardGui.gameObject, iTween.Hash("alpha", 1, "time", 0.1, "delay", 0.2, "easeInQuad", "spring"));
+		iTween.FadeTo(boardGui.gameObject, iTween.Hash("alpha", 1, "time", 0.1, "delay", 0.2, "easetype", "easeInQuad"));
 		iTween.MoveTo(moreGui.gameObject, iTween.Hash("x", 0.6, "time", 0.1, "delay", 0.36, "easetype", "spring"));
 		
 		UnLockLevel();

@@ -137,7 +137,7 @@ public class OnTriggerAnim : MonoBehaviour {
 			// so it moves with it.
 			shootArrow =Instantiate (Resources.Load("arrMe")as GameObject)as GameObject;
 
-			shootArrow.GetComponent<Rigidbody>().isKinematic=false;
+			shootArrow.GetComponent<Rigidbody>().isKinematic=true;
 			shootArrow.transform.position=coll.transform.position;
 			shootArrow.gameObject.transform.parent=this.transform;
 			shootArrow.transform.rotation = coll.transform.rotation;

@@ -69,7 +69,7 @@ public class TargetAimScript : MonoBehaviour {
 		
 	}
 	void OnTriggerEnter(Collider coll){
-		if (coll.gameObject.name == "arr(Clone)") {
+		if (coll.gameObject.name == "arr(Clone)" && !iscoll) {
 			Destroy (coll.gameObject);
 			
 			shootArrow = Instantiate (Resources.Load ("arrMe") as GameObject);
@@ -129,7 +129,7 @@ public class TargetAimScript : MonoBehaviour {
 
 	void OnCollisionEnter(Collision coll){
 		
-		if (coll.gameObject.name == "arr(Clone)") {
+		if (coll.gameObject.name == "arr(Clone)" && !iscoll) {
 			
 			camSlow.enabled = true;
 			camSlow.depth = 1f;

@@ -52,7 +52,8 @@ public class TargetAimScriptMe : MonoBehaviour {
 		
 	}
 	void OnTriggerEnter(Collider coll){
-		if (coll.gameObject.name == "arr(Clone)") {
+		// An apple counts once, though it stays two seconds for a second arrow to reach.
+		if (coll.gameObject.name == "arr(Clone)" && !iscoll) {
 			Destroy (this.gameObject, 2f);
 
 			Destroy (coll.gameObject);

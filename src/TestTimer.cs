@@ -9,6 +9,11 @@ public class TestTimer : MonoBehaviour {
 	
 	public static int time1 = 90;
 	void Start () {
+		// A reload of the scene keeps the first timer only.
+		if (instance != null && instance != this) {
+			Destroy (gameObject);
+			return;
+		}
 		instance = this;
 		DontDestroyOnLoad(this.gameObject);
 		InvokeRepeating("Timer", 1, 1);

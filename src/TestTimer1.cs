@@ -9,6 +9,11 @@ public class TestTimer1 : MonoBehaviour {
 	
 	public static int time2 = 120;
 	void Start () {
+		// A reload of the scene keeps the first timer only.
+		if (instance != null && instance != this) {
+			Destroy (gameObject);
+			return;
+		}
 		instance = this;
 		DontDestroyOnLoad(this.gameObject);
 		InvokeRepeating("Timer", 1, 1);

@@ -32,7 +32,6 @@ public class Tween_GameMode : MonoBehaviour
 
 	public void GameMode_In()
 	{
-		// The button sound is guarded, but the ModPop sound below assumes SoundsManager exists.
 		if(SoundsManager.myScript)
 		{
 			SoundsManager.myScript.Sound_Button.GetComponent<AudioSource>().Play();
@@ -40,7 +39,10 @@ public class Tween_GameMode : MonoBehaviour
 
 		active = true;
 
-		SoundsManager.myScript.ModPop.GetComponent<AudioSource>().Play();
+		if(SoundsManager.myScript)
+		{
+			SoundsManager.myScript.ModPop.GetComponent<AudioSource>().Play();
+		}
 
 		AlphaBG.gameObject.SetActive(true);
 		AlphaBG.GetComponent<AlphaScript>().AlphaValue = 0.95f;

@@ -144,8 +144,11 @@ public class Tween_LC : MonoBehaviour
 			Debug.Log("----Got 2 Stars");
 				iTween.ScaleTo(im_Stars[0].gameObject, iTween.Hash("x", 1, "y", 1, "time", 0.8f, "delay", 1f, "easetype", iTween.EaseType.easeOutElastic));
 				iTween.ScaleTo(im_Stars[1].gameObject, iTween.Hash("x", 1, "y", 1, "time", 0.8f, "delay", 1f + 0.25f, "easetype", iTween.EaseType.easeOutElastic));
-				// Written without a check, so a later two-star win overwrites a stored three.
-				PlayerPrefs.SetInt(MyGamePrefs.LevelStars[PlayerPrefs.GetInt(MyGamePrefs.SelectedLevel) - 1], 2);
+				// A stored three stays.
+				if(PlayerPrefs.GetInt(MyGamePrefs.LevelStars[PlayerPrefs.GetInt(MyGamePrefs.SelectedLevel) - 1]) <= 2)
+				{
+					PlayerPrefs.SetInt(MyGamePrefs.LevelStars[PlayerPrefs.GetInt(MyGamePrefs.SelectedLevel) - 1], 2);
+				}
 
 				Invoke("Star1Sound", 1f);
 				Invoke("Star2Sound", 1.25f);

@@ -24,8 +24,8 @@ public class bottleBlastScript : MonoBehaviour {
 	void OnCollisionEnter(Collision coll){
 
 		if (this.gameObject.transform.name == "jar") {
-			sc.playArrowHitSound();
 			if (coll.gameObject.name == "arr(Clone)"){
+				sc.playArrowHitSound();
 
 
 

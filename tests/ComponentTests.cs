@@ -35,6 +35,9 @@ public class ComponentTests
 		Game.Do("load SettingPage\nwait 1");
 		Assert.Equal(94, TestTimer.time1);
 		Assert.Equal(124, TestTimer1.time2);
+		Game.Do("load MenuPage\nwait 2");
+		Assert.Equal(96, TestTimer.time1);
+		Assert.Equal(126, TestTimer1.time2);
 	}
 
 	[Fact]

@@ -26,14 +26,16 @@ public class DailyRewardTests
 	[InlineData(1, 2, 3, 300)]
 	[InlineData(1, 7, 1, 100)]
 	[InlineData(2, 4, 1, 100)]
-	public void DaysSinceLastPlayGiveTheStreakDayAndItsCoins(int daysBack, int storedDay, int day, int coins)
+	[InlineData(1, 2, 3, 300, true)]
+	public void DaysSinceLastPlayGiveTheStreakDayAndItsCoins(int daysBack, int storedDay, int day, int coins, bool lastSecondOfThatDay = false)
 	{
+		DateTime played = lastSecondOfThatDay ? DateTime.Now.Date.AddDays(1 - daysBack).AddSeconds(-1) : DateTime.Now.AddDays(-daysBack);
 		Game.Start("MenuPage", () =>
 		{
 			PlayerPrefs.SetInt("Daily", 1);
 			PlayerPrefs.SetInt("TotalDays", storedDay);
 			PlayerPrefs.SetInt("RewardClaimed", daysBack == 0 ? 0 : 1);
-			PlayerPrefs.SetString("PlayDate", DateTime.Now.AddDays(-daysBack).ToString(CultureInfo.InvariantCulture));
+			PlayerPrefs.SetString("PlayDate", played.ToString(CultureInfo.InvariantCulture));
 		});
 		Game.Do("wait 0.5\nclick 640 160\nwait 0.1");
 		Assert.Equal(day, PlayerPrefs.GetInt("TotalDays"));

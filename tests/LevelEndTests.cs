@@ -52,9 +52,11 @@ public class LevelEndTests
 	public void TheLastArrowOnTheLastAppleCompletesInsteadOfFailing()
 	{
 		PlayTests.Play(1);
+		LevelFailed.levelFailText = null;
 		Game.Do(PlayTests.Aim("600 800") + "\nwait 3\n" + PlayTests.Shot + "\nwait 3\n" + PlayTests.Aim("600 0") + "\nwait 6");
 		Assert.Equal("levelcomplete", Application.loadedLevelName);
 		Assert.False(Game.Logged("progression Fail"));
+		Assert.Null(LevelFailed.levelFailText);
 	}
 
 	[Theory]

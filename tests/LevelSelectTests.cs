@@ -33,7 +33,10 @@ public class LevelSelectTests
 	{
 		Arcade(saved);
 		for (int k = 2; k <= 12; k++)
+		{
 			Assert.Equal(k > open, Shell.Find("lock" + k).activeSelf);
+			Assert.Equal(X("icon" + k) + 0.1f, X("lock" + k), 3);
+		}
 	}
 
 	[Fact]

@@ -48,14 +48,16 @@ public class ModeFlowTests
 	[InlineData(1, 2, 2, 2, 3, 3)]
 	[InlineData(2, 2, 3, 5, 5, 2)]
 	[InlineData(1, 1, 1, 2, 2, 0)]
-	public void CompletionStoresStarsAndUnlocksTheNextLevel(int mode, int targets, int arrows, int unlocked, int unlockedAfter, int stars)
+	[InlineData(1, 2, 3, 5, 5, 2, 3)]
+	public void CompletionStoresStarsAndUnlocksTheNextLevel(int mode, int targets, int arrows, int unlocked, int unlockedAfter, int stars, int stored = 0)
 	{
 		Play(mode, unlocked);
+		PlayerPrefs.SetInt(MyGamePrefs.LevelStars[1], stored);
 		GameManager.myScript.Target_Shooted = targets;
 		GameManager.myScript.Arrows_Shooted = arrows;
 		Game.Do("send GameManager CheckAppleCount_ModeWise\nwait 3.5");
 		Assert.Equal(unlockedAfter, PlayerPrefs.GetInt(MyGamePrefs.Unlckd_Levels));
-		Assert.Equal(stars, PlayerPrefs.GetInt(MyGamePrefs.LevelStars[1]));
+		Assert.Equal(System.Math.Max(stars, stored), PlayerPrefs.GetInt(MyGamePrefs.LevelStars[1]));
 		Assert.Equal(stars == 3 ? 1f : 0f, Scale("Star3"));
 		Assert.Equal(stars > 0 ? 1f : 0f, Scale("Panel_LC"));
 	}

@@ -15,8 +15,8 @@ public static partial class Scenes
 	{
 		MainCamera(new Vector3(0f, 0f, -3f)).gameObject.AddComponent<RandomCameraPos>();
 		if (SoundsManager.myScript == null) Sounds();
-		if (TestTimer.instance == null) Obj("TestTimer").AddComponent<TestTimer>();
-		if (TestTimer1.instance == null) Obj("TestTimer1").AddComponent<TestTimer1>();
+		Obj("TestTimer").AddComponent<TestTimer>();
+		Obj("TestTimer1").AddComponent<TestTimer1>();
 		GameConfigs();
 
 		GameObject root = Obj("MenuPage");
