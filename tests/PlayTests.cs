@@ -44,12 +44,12 @@ public class PlayTests
 
 	// A struck apple or target stays a moment; a second arrow through it counts nothing.
 	[Theory]
-	[InlineData(2, Shot, 1)]
-	[InlineData(1, "down 600 400\nmove 880 340\nwait 4\nup 880 340", 0)]
-	public void ASecondArrowThroughAStruckAppleOrTargetCountsNothing(int level, string first, int apples)
+	[InlineData(2, null, 1)]
+	[InlineData(1, "880 340", 0)]
+	public void ASecondArrowThroughAStruckAppleOrTargetCountsNothing(int level, string to, int apples)
 	{
 		Play(level);
-		Game.Do(first + "\nwait 0.05\nclick 600 400\nwait 0.1\n" + Shot + "\nwait 1");
+		Game.Do((to == null ? Shot : Aim(to)) + "\nwait 0.05\nclick 600 400\nwait 0.1\n" + Shot + "\nwait 1");
 		Assert.Equal(apples, PlayerPrefs.GetInt("AppleShooted"));
 		Assert.Equal(1, GameController.num_targets);
 	}
