@@ -31,13 +31,13 @@ public class BowSelectionNew : MonoBehaviour
 
 	private void Start()
 	{
-		this.tcoins = PlayerPrefs.GetInt(gameEnum.TotalScore);
-		MonoBehaviour.print(this.tcoins);
+		tcoins = PlayerPrefs.GetInt(gameEnum.TotalScore);
+		print(tcoins);
 		// Bow 1 is marked unlocked on every visit.
 		PlayerPrefs.SetString(gameEnum.Bow1UnLocked, "true");
-		this.LockAllBows();
-		this.CheckLocks();
-		this.ShowScore();
+		LockAllBows();
+		CheckLocks();
+		ShowScore();
 	}
 
 	private void ShowAd()
@@ -46,48 +46,47 @@ public class BowSelectionNew : MonoBehaviour
 
 	public void ShowScore()
 	{
-		this.totscore.text = PlayerPrefs.GetInt(gameEnum.TotalScore).ToString();
+		totscore.text = PlayerPrefs.GetInt(gameEnum.TotalScore).ToString();
 	}
 
 	private void CheckLocks()
 	{
-		string text = BowSelectionNew.bow.ToString();
 		// The unlock flag is read from this key; only the exact string "true" counts as unlocked.
-		string text2 = "Bow" + text + "Lock111111";
-		MonoBehaviour.print(text2);
-		MonoBehaviour.print(PlayerPrefs.GetString(text2));
+		string lockKey = "Bow" + bow + "Lock111111";
+		print(lockKey);
+		print(PlayerPrefs.GetString(lockKey));
 		// LockAllBows must run first so only the current bow's panel is visible.
-		this.bowsmain[BowSelectionNew.bow - 1].gameObject.SetActive(true);
-		foreach (Transform transform in this.bowsmain[BowSelectionNew.bow - 1].transform)
+		bowsmain[bow - 1].gameObject.SetActive(true);
+		foreach (Transform child in bowsmain[bow - 1].transform)
 		{
-			MonoBehaviour.print(transform.name);
+			print(child.name);
 			// Children are matched by exact name, so renaming them in the scene breaks this.
-			if (transform.name == "availableimg")
+			if (child.name == "availableimg")
 			{
-				if (PlayerPrefs.GetString(text2) == "true")
+				if (PlayerPrefs.GetString(lockKey) == "true")
 				{
-					this.lockimg.gameObject.SetActive(false);
+					lockimg.gameObject.SetActive(false);
 					// The select sprite doubles as state: sel[0] means unlocked, sel[1] locked;
 					// BuySelected compares these references.
-					this.select.GetComponent<Image>().sprite = this.sel[0];
-					transform.gameObject.SetActive(true);
+					select.GetComponent<Image>().sprite = sel[0];
+					child.gameObject.SetActive(true);
 				}
 				else
 				{
-					this.lockimg.gameObject.SetActive(true);
-					this.select.GetComponent<Image>().sprite = this.sel[1];
-					transform.gameObject.SetActive(false);
+					lockimg.gameObject.SetActive(true);
+					select.GetComponent<Image>().sprite = sel[1];
+					child.gameObject.SetActive(false);
 				}
 			}
-			if (transform.name == "buyimg")
+			if (child.name == "buyimg")
 			{
-				if (PlayerPrefs.GetString(text2) == "true")
+				if (PlayerPrefs.GetString(lockKey) == "true")
 				{
-					transform.gameObject.SetActive(false);
+					child.gameObject.SetActive(false);
 				}
 				else
 				{
-					transform.gameObject.SetActive(true);
+					child.gameObject.SetActive(true);
 				}
 			}
 		}
@@ -96,88 +95,88 @@ public class BowSelectionNew : MonoBehaviour
 	private void LockAllBows()
 	{
 		// Hides every panel and shows arrows by bounds: no left at bow 1, no right at bow 5.
-		for (int i = 0; i < this.bowsmain.Length; i++)
+		for (int i = 0; i < bowsmain.Length; i++)
 		{
-			this.bowsmain[i].SetActive(false);
+			bowsmain[i].SetActive(false);
 		}
-		if (BowSelectionNew.bow == 1)
+		if (bow == 1)
 		{
-			this.leftimg.gameObject.SetActive(false);
+			leftimg.gameObject.SetActive(false);
 		}
-		if (BowSelectionNew.bow == 5)
+		if (bow == 5)
 		{
-			this.rightimg.gameObject.SetActive(false);
+			rightimg.gameObject.SetActive(false);
 		}
-		if (BowSelectionNew.bow > 1 && BowSelectionNew.bow < 5)
+		if (bow > 1 && bow < 5)
 		{
-			this.leftimg.gameObject.SetActive(true);
-			this.rightimg.gameObject.SetActive(true);
+			leftimg.gameObject.SetActive(true);
+			rightimg.gameObject.SetActive(true);
 		}
 	}
 
 	public void Left()
 	{
 		// Clamped at 1; the display is still refreshed at the edge.
-		if (BowSelectionNew.bow > 1)
+		if (bow > 1)
 		{
-			BowSelectionNew.bow--;
+			bow--;
 		}
-		this.LockAllBows();
-		this.CheckLocks();
+		LockAllBows();
+		CheckLocks();
 	}
 
 	public void Right()
 	{
-		if (BowSelectionNew.bow < 5)
+		if (bow < 5)
 		{
-			BowSelectionNew.bow++;
+			bow++;
 		}
-		this.LockAllBows();
-		this.CheckLocks();
+		LockAllBows();
+		CheckLocks();
 	}
 
 	public void BuySelected()
 	{
-		if (this.select.GetComponent<Image>().sprite == this.sel[0])
+		if (select.GetComponent<Image>().sprite == sel[0])
 		{
 			// The level name is set before the Loading scene is requested.
 			Loading.levelName = "InGame";
 			Application.LoadLevel("Loading");
-			BowSwitcher.currentBow = BowSelectionNew.bow;
-			MonoBehaviour.print("bowselected" + BowSelectionNew.bow);
+			BowSwitcher.currentBow = bow;
+			print("bowselected" + bow);
 		}
-		if (this.select.GetComponent<Image>().sprite == this.sel[1])
+		if (select.GetComponent<Image>().sprite == sel[1])
 		{
-			MonoBehaviour.print("bowselected" + BowSelectionNew.bow);
-			if (this.BowPrices[BowSelectionNew.bow - 1] > PlayerPrefs.GetInt(gameEnum.TotalScore))
+			print("bowselected" + bow);
+			if (BowPrices[bow - 1] > PlayerPrefs.GetInt(gameEnum.TotalScore))
 			{
 				// Not enough coins: open the store after a short delay.
-				base.Invoke("StorePage", 0.4f);
+				Invoke("StorePage", 0.4f);
 			}
-			if (this.BowPrices[BowSelectionNew.bow - 1] <= PlayerPrefs.GetInt(gameEnum.TotalScore))
+			if (BowPrices[bow - 1] <= PlayerPrefs.GetInt(gameEnum.TotalScore))
 			{
 				// Deducts from the coins read in Start, e.g. 60000 buying bow 3 (50000) leaves
 				// 10000.
-				this.tcoins -= this.BowPrices[BowSelectionNew.bow - 1];
-				PlayerPrefs.SetInt(gameEnum.TotalScore, this.tcoins);
-				if (BowSelectionNew.bow == 2)
+				tcoins -= BowPrices[bow - 1];
+				PlayerPrefs.SetInt(gameEnum.TotalScore, tcoins);
+				if (bow == 2)
 				{
 					PlayerPrefs.SetString(gameEnum.Bow2UnLocked, "true");
 				}
-				if (BowSelectionNew.bow == 3)
+				if (bow == 3)
 				{
 					PlayerPrefs.SetString(gameEnum.Bow3UnLocked, "true");
 				}
-				if (BowSelectionNew.bow == 4)
+				if (bow == 4)
 				{
 					PlayerPrefs.SetString(gameEnum.Bow4UnLocked, "true");
 				}
-				if (BowSelectionNew.bow == 5)
+				if (bow == 5)
 				{
 					PlayerPrefs.SetString(gameEnum.Bow5UnLocked, "true");
 				}
-				this.ShowScore();
-				this.CheckLocks();
+				ShowScore();
+				CheckLocks();
 			}
 		}
 	}
@@ -202,7 +201,7 @@ public class BowSelectionNew : MonoBehaviour
 		if (Input.GetKeyDown(KeyCode.Escape))
 		{
 			// Each Escape press schedules another PreviousPage call.
-			base.Invoke("PreviousPage", 0.5f);
+			Invoke("PreviousPage", 0.5f);
 		}
 	}
 

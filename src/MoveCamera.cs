@@ -8,14 +8,12 @@ public class MoveCamera : MonoBehaviour
 
 	private void LateUpdate()
 	{
-		float axis = Input.GetAxis("Horizontal");
-		float axis2 = Input.GetAxis("Vertical");
-		float axis3 = Input.GetAxis("Fire1");
-		Vector3 forward = base.transform.forward;
-		forward.y = 0f;
+		float horizontal = Input.GetAxis("Horizontal");
+		float vertical = Input.GetAxis("Vertical");
+		float zoom = Input.GetAxis("Fire1");
 		// Vertical input moves along world -X, horizontal along Z, Fire1 along Y, all per second.
-		base.transform.position += Vector3.left * axis2 * this.speed * Time.deltaTime;
-		base.transform.position += Vector3.forward * axis * this.speed * Time.deltaTime;
-		base.transform.position += Vector3.up * axis3 * this.ZoomSpeed * Time.deltaTime;
+		transform.position += Vector3.left * vertical * speed * Time.deltaTime;
+		transform.position += Vector3.forward * horizontal * speed * Time.deltaTime;
+		transform.position += Vector3.up * zoom * ZoomSpeed * Time.deltaTime;
 	}
 }

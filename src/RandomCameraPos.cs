@@ -15,43 +15,43 @@ public class RandomCameraPos : MonoBehaviour
 	private void Start()
 	{
 		// Counter persists across runs, cycling 1,2,3,4,1; an unset value (0) becomes 1.
-		this.ran = PlayerPrefs.GetInt("ran");
+		ran = PlayerPrefs.GetInt("ran");
 		if (PlayerPrefs.GetInt("ran") == 4)
 		{
-			this.ran = 1;
-			PlayerPrefs.SetInt("ran", this.ran);
+			ran = 1;
+			PlayerPrefs.SetInt("ran", ran);
 		}
 		else
 		{
-			this.ran++;
-			PlayerPrefs.SetInt("ran", this.ran);
+			ran++;
+			PlayerPrefs.SetInt("ran", ran);
 		}
 		// Odd runs start lower left and drift upper right; even runs mirror this.
-		if (this.ran == 1 || this.ran == 3)
+		if (ran == 1 || ran == 3)
 		{
-			base.transform.localPosition = new Vector3(-0.5f, -0.5f, -3f);
-			this.first = true;
-			this.third = false;
+			transform.localPosition = new Vector3(-0.5f, -0.5f, -3f);
+			first = true;
+			third = false;
 		}
-		else if (this.ran == 2 || this.ran == 4)
+		else if (ran == 2 || ran == 4)
 		{
-			base.transform.localPosition = new Vector3(0.5f, -0.5f, -3f);
-			this.third = true;
-			this.first = false;
+			transform.localPosition = new Vector3(0.5f, -0.5f, -3f);
+			third = true;
+			first = false;
 		}
 	}
 
 	private void Update()
 	{
-		if (this.first)
+		if (first)
 		{
 			// Eases toward the target without arriving; at 60 fps each frame closes 2.5% of the
 			// gap.
-			base.transform.localPosition = Vector3.Lerp(base.transform.localPosition, new Vector3(0.5f, 0.5f, -3f), Time.deltaTime * 1.5f);
+			transform.localPosition = Vector3.Lerp(transform.localPosition, new Vector3(0.5f, 0.5f, -3f), Time.deltaTime * 1.5f);
 		}
-		if (this.third)
+		if (third)
 		{
-			base.transform.localPosition = Vector3.Lerp(base.transform.localPosition, new Vector3(-0.5f, 0.5f, -3f), Time.deltaTime * 1.5f);
+			transform.localPosition = Vector3.Lerp(transform.localPosition, new Vector3(-0.5f, 0.5f, -3f), Time.deltaTime * 1.5f);
 		}
 	}
 }

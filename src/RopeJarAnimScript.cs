@@ -8,18 +8,18 @@ public class RopeJarAnimScript : MonoBehaviour
 	{
 		// onComp1 and onComp2 call each other, swinging X between -80 and 80 forever; names must
 		// match the OnComplete strings.
-		iTween.RotateTo(base.transform.gameObject, iTween.Hash("x", -80, "time", this.time, "easeType", "easeInOutQuad", "OnComplete", "onComp1"));
+		iTween.RotateTo(gameObject, iTween.Hash("x", -80, "time", time, "easeType", "easeInOutQuad", "OnComplete", "onComp1"));
 	}
 
 	private void onComp1()
 	{
-		MonoBehaviour.print("tween COmpleted");
-		iTween.RotateTo(base.transform.gameObject, iTween.Hash("x", 80, "time", this.time, "easeType", "easeInOutQuad", "OnComplete", "onComp2"));
+		print("tween COmpleted");
+		iTween.RotateTo(gameObject, iTween.Hash("x", 80, "time", time, "easeType", "easeInOutQuad", "OnComplete", "onComp2"));
 	}
 
 	private void onComp2()
 	{
-		MonoBehaviour.print("tween COmpleted");
-		iTween.RotateTo(base.transform.gameObject, iTween.Hash("x", -80, "time", this.time, "easeType", "easeInOutQuad", "OnComplete", "onComp1"));
+		print("tween COmpleted");
+		iTween.RotateTo(gameObject, iTween.Hash("x", -80, "time", time, "easeType", "easeInOutQuad", "OnComplete", "onComp1"));
 	}
 }

@@ -13,17 +13,15 @@ public class adjustToScreen : MonoBehaviour
 	private void Start()
 	{
 		// Only x position is remapped; y and z stay as authored.
-		base.transform.position = new Vector3(UIResolutionSet.newPosX(base.transform.position.x), base.transform.position.y, base.transform.position.z);
+		transform.position = new Vector3(UIResolutionSet.newPosX(transform.position.x), transform.position.y, transform.position.z);
 		// ShouldScale takes priority over scalexy; z scale is never changed.
-		if (this.ShouldScale)
+		if (ShouldScale)
 		{
-			Vector3 vector = new Vector3(UIResolutionSet.newScaleValue(base.transform.localScale.x), base.transform.localScale.y, base.transform.localScale.z);
-			base.transform.localScale = vector;
+			transform.localScale = new Vector3(UIResolutionSet.newScaleValue(transform.localScale.x), transform.localScale.y, transform.localScale.z);
 		}
-		else if (this.scalexy)
+		else if (scalexy)
 		{
-			Vector3 vector2 = new Vector3(UIResolutionSet.newScaleValue(base.transform.localScale.x), UIResolutionSet.newScaleValue(base.transform.localScale.y), base.transform.localScale.z);
-			base.transform.localScale = vector2;
+			transform.localScale = new Vector3(UIResolutionSet.newScaleValue(transform.localScale.x), UIResolutionSet.newScaleValue(transform.localScale.y), transform.localScale.z);
 		}
 	}
 
