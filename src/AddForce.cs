@@ -115,7 +115,7 @@ public class AddForce : MonoBehaviour {
 		if(AllButtons){
 			AllButtons.SetActive(false);
 		}
-		GameObject ObjNew =(GameObject)(GameObject) Instantiate(blast, transform.position, Quaternion.identity);
+		GameObject ObjNew =(GameObject) Instantiate(blast, transform.position, Quaternion.identity);
 		Destroy(ObjNew, 2f);
 		// Runs just after the explosion's 2 s lifetime ends.
 		Invoke("LevelFailAd",2.1f);

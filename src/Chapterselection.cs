@@ -569,8 +569,8 @@ public class Chapterselection : MonoBehaviour {
 
 			// Dragging only starts for presses between 20% and 75% of the screen height, so
 			// presses on the back button or top area do not scroll.
-			float ref1=Input.mousePosition.y/(float)Screen.height;
-			if(ref1>0.2f&&ref1<0.75f){
+			float pressHeight=Input.mousePosition.y/(float)Screen.height;
+			if(pressHeight>0.2f&&pressHeight<0.75f){
 				mousedown=true;
 				inix=Input.mousePosition.x;
 			}

@@ -19,7 +19,6 @@ public class Store : MonoBehaviour
     /// </summary>
     public void Buy(int product)
     {
-        var purchaser = Purchaser.Instance;
-        purchaser.BuyProductID(product);
+        Purchaser.Instance.BuyProductID(product);
     }
 }
