@@ -1,4 +1,4 @@
-// Jobs 7 and 8, and the Loading screen: character choice (Character, CharacterSelection), bow choice and purchase, Loading.
+// Character choice (Character, CharacterSelection), bow choice and purchase, Loading.
 using UnityEngine;
 using Xunit;
 

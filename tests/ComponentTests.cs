@@ -1,4 +1,4 @@
-// Job 13: the components of the menu, settings, loading and game scenes, each doing its part in its host scene.
+// The components of the menu, settings, loading and game scenes, each doing its part in its host scene.
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;

@@ -1,4 +1,4 @@
-// Job 2: the daily reward (DailyReward) on the menu.
+// The daily reward (DailyReward) on the menu.
 using System;
 using System.Globalization;
 using UnityEngine;

@@ -1,4 +1,4 @@
-// Jobs 10 and 11: level complete (GameManager.CheckLevelComplete, GameWin) and level fail (LevelFail, Tween_LF, LevelFailed).
+// Level complete (GameManager.CheckLevelComplete, GameWin) and level fail (LevelFail, Tween_LF, LevelFailed).
 using UnityEngine;
 using Xunit;
 

@@ -1,4 +1,4 @@
-// Jobs 5 and 6: the arcade level select (SelectLevel) and the time-attack level select (SelectLevelTimeMode).
+// The arcade level select (SelectLevel) and the time-attack level select (SelectLevelTimeMode).
 using UnityEngine;
 using Xunit;
 

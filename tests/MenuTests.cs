@@ -1,4 +1,4 @@
-// Job 1: the menu (MenuPage).
+// The menu (MenuPage).
 using Prime31;
 using UnityEngine;
 using Xunit;

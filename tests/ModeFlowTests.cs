@@ -1,4 +1,4 @@
-// Job 12: GameManager's mode flow in InGame; nothing in src counts Target_Shooted or Arrows_Shooted, so the tests set them.
+// GameManager's mode flow in InGame; nothing in src counts Target_Shooted or Arrows_Shooted, so the tests set them.
 using UnityEngine;
 using Xunit;
 

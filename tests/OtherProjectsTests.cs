@@ -1,4 +1,4 @@
-// Job 14: the classes from other projects, each run on the few objects its test builds.
+// The classes from other projects, each run on the few objects its test builds.
 using System;
 using System.Linq;
 using UnityEngine;

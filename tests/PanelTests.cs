@@ -1,4 +1,4 @@
-// Job 13 (MenuPage's later-version panels): Tween_GameMode and Tween_Credits open and close over the AlphaScript backdrop.
+// MenuPage's later-version panels: Tween_GameMode and Tween_Credits open and close over the AlphaScript backdrop.
 using UnityEngine;
 using Xunit;
 

@@ -1,4 +1,4 @@
-// Job 9: play in the InGame scene (GameController, the hit scripts, the help and the pause screen).
+// Play in the InGame scene (GameController, the hit scripts, the help and the pause screen).
 using System;
 using UnityEngine;
 using Xunit;

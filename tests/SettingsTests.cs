@@ -1,4 +1,4 @@
-// Job 3: the settings screen (settingsnew).
+// The settings screen (settingsnew).
 using UnityEngine;
 using Xunit;
 

@@ -1,4 +1,4 @@
-// Job 4: the store (storenew, InAppPurchaseManager, Store, Purchaser).
+// The store (storenew, InAppPurchaseManager, Store, Purchaser).
 using UnityEngine;
 using Xunit;
 
